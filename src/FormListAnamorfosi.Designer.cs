@@ -1,0 +1,34 @@
+namespace ObriTix
+{
+    partial class FormListAnamorfosi
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // FormListAnamorfosi
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.ClientSize = new System.Drawing.Size(492, 368);
+            this.Name = "FormListAnamorfosi";
+            this.Text = "Αναζήτηση Αναμορφώσεων";
+            this.Load += new System.EventHandler(this.FormListAnamorfosi_Load);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
