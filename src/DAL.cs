@@ -1407,7 +1407,7 @@ namespace ObriTix
                     }
                     else if (tp == typeof(DateTime) || tp==typeof(Object))
                     {
-                        if (fi.GetValue(aItem) == null)
+                        if (fi.GetValue(aItem) == null || fi.GetValue(aItem) is DBNull)
                         {
                             sqlValue = "null";
                         }

@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using DAL;
-using ObriTix.Helpers;
 
 namespace ObriTix
 {
     public partial class FormDetailsBebKat : FormTemplateEntry
     {
-        DBBKatMastTable mTableMast;
-        DBBKatDetTable mTableDet;
+        DAL.DBBKatMastTable mTableMast;
+        DAL.DBBKatDetTable mTableDet;
         
         public FormDetailsBebKat()
             : this(0)
@@ -27,7 +25,7 @@ namespace ObriTix
             try { mTableMast.Dispose(); } catch { } finally { mTableMast = null; }
             try { mTableDet.Dispose(); } catch { } finally { mTableDet = null; }
 
-            mTableMast = new DBBKatMastTable();
+            mTableMast = new DAL.DBBKatMastTable();
             // The master table is loaded once here and reused by every save, which reloads it by
             // the current ID.
             mTableMast.LoadById(aId);
@@ -36,19 +34,19 @@ namespace ObriTix
             // names must match the bkatdet column names for binding to work.
             Utilities.AddTextBoxToGrid(grid, true, false, "bkatdId", "Α/Α Γραμμής", "bkatdId");
             Utilities.AddTextBoxToGrid(grid, false, false, "bkatdMastId", "Α/Α", "bkatdMastId");
-            Utilities.AddComboBoxToGrid(grid, false, true, "bkatdSynalId", "Συναλλασόμενος", "bkatdSynalId", "Onomateponymo", "synalmId", DAL.DAL.GetSynalList(true));
+            Utilities.AddComboBoxToGrid(grid, false, true, "bkatdSynalId", "Συναλλασόμενος", "bkatdSynalId", "Onomateponymo", "synalmId", DAL.GetSynalList(true));
             Utilities.AddTextBoxToGrid(grid, false, true, "bkatdSxolio", "Σχόλιο", "bkatdSxolio");
-            Utilities.AddComboBoxToGrid(grid, false, true, "bkatdTelosId", "Κωδ.Τέλους", "bkatdTelosId", "genvTitle", "genvId", DAL.DAL.GetVariablesByCategory("KAT_TELOS", true));
-            Utilities.AddComboBoxToGrid(grid, false, true, "bkatdKaeId", "ΚΑΕ", "bkatdKaeId", "kaemTitlos", "kaemId", DAL.DAL.GetKAEList(0, true, DAL.DAL.KAEType.Esoda, true));
-            Utilities.AddComboBoxToGrid(grid, false, true, "bkatdKatigoriaId", "Κατηγορία", "bkatdKatigoriaId", "genvTitle", "genvId", DAL.DAL.GetVariablesByCategory("KAT_ESODO", true));
-            Utilities.AddComboBoxToGrid(grid, false, true, "bkatdProelPistId", "Προεύλεση Πίστωσης", "bkatdProelPistId", "genvTitle", "genvId", DAL.DAL.GetVariablesByCategory("KAT_PROEL_PIST", true));
+            Utilities.AddComboBoxToGrid(grid, false, true, "bkatdTelosId", "Κωδ.Τέλους", "bkatdTelosId", "genvTitle", "genvId", DAL.GetVariablesByCategory("KAT_TELOS", true));
+            Utilities.AddComboBoxToGrid(grid, false, true, "bkatdKaeId", "ΚΑΕ", "bkatdKaeId", "kaemTitlos", "kaemId", DAL.GetKAEList(0, true, DAL.KAEType.Esoda, true));
+            Utilities.AddComboBoxToGrid(grid, false, true, "bkatdKatigoriaId", "Κατηγορία", "bkatdKatigoriaId", "genvTitle", "genvId", DAL.GetVariablesByCategory("KAT_ESODO", true));
+            Utilities.AddComboBoxToGrid(grid, false, true, "bkatdProelPistId", "Προεύλεση Πίστωσης", "bkatdProelPistId", "genvTitle", "genvId", DAL.GetVariablesByCategory("KAT_PROEL_PIST", true));
             Utilities.AddCurrencyToGrid(grid, false, true, "bkatdPoso", "Ποσό", "bkatdPoso");
             Utilities.AddCurrencyToGrid(grid, true, true, "bkatdTameiakoPoso", "Ταμειακό Ποσό", "bkatdTameiakoPoso");
             Utilities.AddCheckBoxToGrid(grid, false, true, "bkatdProsfigi", "Προσφυγή", "bkatdProsfigi", "1", "0");
             Utilities.AddCheckBoxToGrid(grid, true, false, "bkatdEksoflithike", "Εξοφλήθηκε", "bkatdEksoflithike", "1", "0");
             
 //          ERGASIA MHDENISMOY BASHS GIA KATCH BUG (EPEIDH DEN EXEI ARXIKOPOIHTHEI PTWXTIKO GRAMMWN)
-            grid.DataSource = (DataTable)DAL.DAL.FetchDataTable<DBBKatDetRow>("bkatdId=0");
+            grid.DataSource = (DataTable)DAL.FetchDataTable<DAL.DBBKatDetRow>("bkatdId=0");
         }
 
         /// <summary>
@@ -62,7 +60,7 @@ namespace ObriTix
         {
             // A new entry takes the next free master ID up front so new detail lines can carry it
             // as bkatdMastId before the first save.
-            txtID.Text = DAL.DAL.GetNextID("bkatmast", "bkatmId").ToString();
+            txtID.Text = DAL.GetNextID("bkatmast", "bkatmId").ToString();
             dtpHmerKataxorisis.Value = DateTime.Now;
             txtPerigrafi.Text = "";
             txtHmerPlir.Text = "";
@@ -70,7 +68,7 @@ namespace ObriTix
 
             // Loading details for an ID that does not exist yet gives an empty, correctly shaped
             // table for new lines.
-            mTableDet = DAL.DAL.GetBKatDetByID(Convert.ToInt32(txtID.Text));
+            mTableDet = DAL.GetBKatDetByID(Convert.ToInt32(txtID.Text));
             grid.DataSource = mTableDet.Table;
 
             return true;
@@ -94,12 +92,12 @@ namespace ObriTix
                 // instead of inserted twice.
                 mTableMast.LoadById(Convert.ToInt32(txtID.Text));
 
-                DBBKatMastRow drow = null;
+                DAL.DBBKatMastRow drow = null;
 
                 if (mTableMast.RowCount > 0)
                     drow = mTableMast[0];
                 else
-                    drow = new DBBKatMastRow();
+                    drow = new DAL.DBBKatMastRow();
 
 //              FILL THE ROW
                 drow.Id = Convert.ToInt32(txtID.Text);
@@ -117,26 +115,26 @@ namespace ObriTix
                 mTableMast.Add(drow);
 
                 DataTable data = grid.DataSource as DataTable;
-                List<DBBKatDetRow> detItems = new List<DBBKatDetRow>();
-                DBBKatDetRow detItem = null;
+                List<DAL.DBBKatDetRow> detItems = new List<DAL.DBBKatDetRow>();
+                DAL.DBBKatDetRow detItem = null;
                 foreach (DataRow row in data.Rows)
                 {
-                    detItem = DAL.DAL.MapDataRowToItem<DBBKatDetRow>(row);
+                    detItem = DAL.MapDataRowToItem<DAL.DBBKatDetRow>(row);
                     detItems.Add(detItem);
                 }
 
                 // Master and detail rows plus accounting entries are written inside this one
                 // transaction; a failure anywhere rolls all of it back in the catch below.
-                DAL.DAL.Transaction = DAL.DAL.Connection.BeginTransaction();
+                DAL.Transaction = DAL.Connection.BeginTransaction();
                 {
                     // The KAE lookup table bound to the combo column is passed to the save so each
                     // line's budget code can be resolved without another query.
                     DataTable katKaeTable = (grid.Columns["bkatdKaeId"] as DataGridViewComboBoxColumn).DataSource as DataTable; 
 
                     int lastArthroBudget = 0, lastArthroEispr = 0;
-                    DAL.DAL.SaveBebaiotikoKatalogo(drow, detItems, katKaeTable, ref lastArthroBudget, ref lastArthroEispr, CreateArthro);
+                    DAL.SaveBebaiotikoKatalogo(drow, detItems, katKaeTable, ref lastArthroBudget, ref lastArthroEispr, CreateArthro);
 
-                    DAL.DAL.Transaction.Commit();
+                    DAL.Transaction.Commit();
                     saveId = drow.Id; return Utilities.SaveStatus.Success;
                 }
             }
@@ -145,14 +143,14 @@ namespace ObriTix
                 saveId = 0;
                 // Any exception before BeginTransaction reaches this Rollback with no transaction
                 // open, so only errors raised after line 118 are undone here.
-                DAL.DAL.Transaction.Rollback();
+                DAL.Transaction.Rollback();
                 MessageBox.Show(ex.Message); return Utilities.SaveStatus.Failure;
             }
             finally
             {
                 // Clearing the shared transaction stops later DAL calls on other forms from
                 // enlisting in a committed or rolled back transaction.
-                DAL.DAL.Transaction = null;
+                DAL.Transaction = null;
             }
         }
 
@@ -162,7 +160,7 @@ namespace ObriTix
         /// <returns>Success: TRUE, Failure: FALSE</returns>
         protected override bool DoLoadEntry(int id)
         {
-            DBBKatMastRow drow = DAL.DAL.GetBKatMastByID(id);
+            DAL.DBBKatMastRow drow = DAL.GetBKatMastByID(id);
 
             try
             {
@@ -183,7 +181,7 @@ namespace ObriTix
                 catch { txtHmerPlir.Text = ""; }
                 
                 try { mTableDet.Dispose(); } catch { } finally { mTableDet = null; }
-                mTableDet = DAL.DAL.GetBKatDetByID(drow.Id);
+                mTableDet = DAL.GetBKatDetByID(drow.Id);
                 grid.DataSource = mTableDet.Table;
 
                 return true;
@@ -203,9 +201,9 @@ namespace ObriTix
         {
             // Detail lines are deleted only when the master row was deleted; these two deletes are
             // not wrapped in a transaction.
-            if (DAL.DAL.DeleteEntryById("bkatmast", "bkatmId", Convert.ToInt32(txtID.Text)) == true)
+            if (DAL.DeleteEntryById("bkatmast", "bkatmId", Convert.ToInt32(txtID.Text)) == true)
             {
-                DAL.DAL.DeleteEntryById("bkatdet", "bkatdMastId", Convert.ToInt32(txtID.Text));
+                DAL.DeleteEntryById("bkatdet", "bkatdMastId", Convert.ToInt32(txtID.Text));
                 return true;
             }
             else
@@ -237,37 +235,37 @@ namespace ObriTix
                     DataTable Tablee = mTableDet.Table;
                     foreach (DataRow dbkatdEachRow in Tablee.Rows)
                     {
-                        if (DAL.DAL.CheckValue(dbkatdEachRow["bkatdSynalId"]) == false)
+                        if (DAL.CheckValue(dbkatdEachRow["bkatdSynalId"]) == false)
                         {
                             MessageBox.Show(String.Format("Στη γραμμή με Α/Α:{0} δεν έχετε επιλέξει συναλλασόμενο", dbkatdEachRow["bkatdId"]));
                             return false;
                         }
-                        else if (DAL.DAL.CheckValue(dbkatdEachRow["bkatdSxolio"]) == false)
+                        else if (DAL.CheckValue(dbkatdEachRow["bkatdSxolio"]) == false)
                         {
                             MessageBox.Show(String.Format("Στη γραμμή με Α/Α:{0} δεν έχετε εισάγει σχόλιο", dbkatdEachRow["bkatdId"]));
                             return false;
                         }
-                        else if (DAL.DAL.CheckValue(dbkatdEachRow["bkatdTelosId"]) == false)
+                        else if (DAL.CheckValue(dbkatdEachRow["bkatdTelosId"]) == false)
                         {
                             MessageBox.Show(String.Format("Στη γραμμή με Α/Α:{0} δεν έχετε επιλέξει Κωδ.Τέλους", dbkatdEachRow["bkatdId"]));
                             return false;
                         }
-                        else if (DAL.DAL.CheckValue(dbkatdEachRow["bkatdKaeId"]) == false)
+                        else if (DAL.CheckValue(dbkatdEachRow["bkatdKaeId"]) == false)
                         {
                             MessageBox.Show(String.Format("Στη γραμμή με Α/Α:{0} δεν έχετε επιλέξει ΚΑΕ", dbkatdEachRow["bkatdId"]));
                             return false;
                         }
-                        else if (DAL.DAL.CheckValue(dbkatdEachRow["bkatdKatigoriaId"]) == false)
+                        else if (DAL.CheckValue(dbkatdEachRow["bkatdKatigoriaId"]) == false)
                         {
                             MessageBox.Show(String.Format("Στη γραμμή με Α/Α:{0} δεν έχετε επιλέξει Κατηγορία Εσόδου", dbkatdEachRow["bkatdId"]));
                             return false;
                         }
-                        else if (DAL.DAL.CheckValue(dbkatdEachRow["bkatdProelPistId"]) == false)
+                        else if (DAL.CheckValue(dbkatdEachRow["bkatdProelPistId"]) == false)
                         {
                             MessageBox.Show(String.Format("Στη γραμμή με Α/Α:{0} δεν έχετε επιλέξει Προέλευση Πίστωσης", dbkatdEachRow["bkatdId"]));
                             return false;
                         }
-                        else if (DAL.DAL.CheckValue(dbkatdEachRow["bkatdPoso"]) == false)
+                        else if (DAL.CheckValue(dbkatdEachRow["bkatdPoso"]) == false)
                         {
                             MessageBox.Show(String.Format("Στη γραμμή με Α/Α:{0} δεν έχετε εισάγει Ποσό", dbkatdEachRow["bkatdId"]));
                             return false;
@@ -307,7 +305,7 @@ namespace ObriTix
             if (aId > 0)
             {
                 // Indexing [0] assumes the master row exists for any positive ID.
-                DBBKatMastRow selrow = DAL.DAL.FetchData<DBBKatMastRow>(String.Format("bkatmId={0}", aId))[0];
+                DAL.DBBKatMastRow selrow = DAL.FetchData<DAL.DBBKatMastRow>(String.Format("bkatmId={0}", aId))[0];
                 isTameiakos = selrow.IsTameiakos != '0';
             }
 
@@ -332,7 +330,7 @@ namespace ObriTix
             int rowCount = 1;
             // The next line ID takes into account both the rows already in the grid and those
             // stored in bkatdet, so new lines don't reuse an ID.
-            rowCount = DAL.DAL.GetNextGridId(mTableDet.Table, "bkatdet", "bkatdId");
+            rowCount = DAL.GetNextGridId(mTableDet.Table, "bkatdet", "bkatdId");
 
             try
             {

@@ -1,0 +1,83 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using Xunit;
+
+namespace ObriTix.Tests
+{
+    public class DalTests
+    {
+        public DalTests()
+        {
+            Database.SignIn();
+        }
+
+        [Fact]
+        public void SaveDataInsertsThenUpdatesAndFetchDataReadsBack()
+        {
+            DAL.DBBKatMastRow row = new DAL.DBBKatMastRow();
+            row.Id = DAL.GetNextID("bkatmast", "bkatmId");
+            row.HmerSyntaxis = new DateTime(2026, 3, 25);
+            row.HmerPlir = DBNull.Value;
+            row.Perigrafi = "Τέλη O'Neil";
+            DAL.SaveData(row);
+
+            DAL.DBBKatMastRow read = DAL.FetchData<DAL.DBBKatMastRow>("bkatmId=" + row.Id)[0];
+            Assert.Equal(new DateTime(2026, 3, 25), read.HmerSyntaxis);
+            Assert.Equal(DBNull.Value, read.HmerPlir);
+            Assert.Equal("Τέλη O'Neil", read.Perigrafi);
+
+            read.Perigrafi = "Ύδρευση";
+            read.IsTameiakos = '1';
+            DAL.SaveData(read);
+            List<DAL.DBBKatMastRow> again = DAL.FetchData<DAL.DBBKatMastRow>("bkatmId=" + row.Id);
+            Assert.Single(again);
+            Assert.Equal("Ύδρευση", again[0].Perigrafi);
+            Assert.Equal('1', again[0].IsTameiakos);
+            Assert.Equal(DBNull.Value, again[0].HmerPlir);
+        }
+
+        [Fact]
+        public void RolledBackTransactionLeavesNothing()
+        {
+            int id = DAL.GetNextID("genvar", "genvId");
+            DAL.Transaction = DAL.Connection.BeginTransaction();
+            DAL.ExecuteSQL(string.Format("insert into genvar (genvId, genvCategory, genvTitle, genvValue) values ({0}, 'KAT_TEST', 'x', '1')", id));
+            Assert.Throws<Oracle.DataAccess.Client.OracleException>(() => DAL.ExecuteSQL("insert into nosuchtable values (1)"));
+            Assert.Single(DAL.FetchData<DAL.DBGenVarRow>("genvId=" + id));
+            DAL.Transaction.Rollback();
+            DAL.Transaction = null;
+            Assert.Empty(DAL.FetchData<DAL.DBGenVarRow>("genvId=" + id));
+        }
+
+        [Fact]
+        public void OlografosAndCheckAfm()
+        {
+            Assert.Equal("ΕΚΑΤΟΝ ΕΙΚΟΣΙ ΤΡΙΑ ΕΥΡΩ ΚΑΙ ΠΕΝΗΝΤΑ ΛΕΠΤΑ", string.Join(" ", Utilities.Olografos("123,50").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
+            Assert.True(Utilities.CheckAFM("090000045"));
+            Assert.False(Utilities.CheckAFM("090000046"));
+            Assert.False(Utilities.CheckAFM("12345"));
+        }
+
+        [Fact]
+        public void LexerFillsVariablesAndOneLinePerRow()
+        {
+            DataTable lines = new DataTable();
+            lines.Columns.Add("eaddPerigrafi");
+            lines.Columns.Add("eaddPosoDap", typeof(double));
+            lines.Rows.Add("Χαρτί", 10.5);
+            lines.Rows.Add("Μελάνι", 4.5);
+            Hashtable var = new Hashtable();
+            var.Add("Ead.Id", "7");
+            Hashtable lns = new Hashtable();
+            lns.Add("eaddet", lines);
+
+            string page = new Utilities.Lexer(var, lns).ParseTextNew(
+                "<h1>ΕΑΔ @VAR[Ead.Id]</h1>@LNS[eaddet]<tr><td>@LN[eaddPerigrafi]</td></tr>@LNE<p>@SUM[eaddet,eaddPosoDap]</p>");
+            Assert.Contains("<h1>ΕΑΔ 7</h1>", page);
+            Assert.Contains("<tr><td>Χαρτί</td></tr><tr><td>Μελάνι</td></tr>", page);
+            Assert.Contains("15,00", page);
+        }
+    }
+}
