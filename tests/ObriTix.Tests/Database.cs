@@ -4,7 +4,7 @@ using Xunit;
 
 namespace ObriTix.Tests
 {
-    /// <summary>Signs in once, as the program does, on the test database that db/setup.sh --fresh obritix_test made.</summary>
+    /// <summary>Signs in once, as the program does, on the test database that db/setup.sh --fresh obritix_test made (OBRITIX_TEST_DB names another).</summary>
     public static class Database
     {
         public static void SignIn()
@@ -14,7 +14,7 @@ namespace ObriTix.Tests
             Utilities.SettingsData data = Utilities.SettingsManager.Instance.Data;
             data.DBServer = "localhost";
             data.DBPort = 5432;
-            data.DBUser = data.DBPassword = "obritix_test";
+            data.DBUser = data.DBPassword = System.Environment.GetEnvironmentVariable("OBRITIX_TEST_DB") ?? "obritix_test";
             string message = "";
             Assert.True(DAL.Login("admin", "admin", ref message), message);
         }
