@@ -2299,7 +2299,7 @@ namespace ObriTix
 
         public static DataTable GetKAEList(int ExcludeKAEId, bool onlyInSxedio, KAEType whichKae)
         {
-            return GetKAEList(ExcludeKAEId, true, KAEType.All, false);
+            return GetKAEList(ExcludeKAEId, onlyInSxedio, whichKae, false);
         }
 
         /// <summary>
@@ -3840,7 +3840,7 @@ namespace ObriTix
                     DBGenVarRow gvTelos = DAL.FetchData<DBGenVarRow>("genvCategory='KAT_TELOS' and genvValue='XEP_KRAT'")[0];
                     foreach (DBXepKratRow kratRow in xepkratList)
                     {
-                        drKratParmByID = GetKratParmByXepKratId(kratRow.Id, kaeParmList);
+                        drKratParmByID = GetKratParmByXepKratId(kratRow.KratisiId, kaeParmList);
                         kratp = DAL.FetchData<DBKratParmRow>(string.Format("kratpId={0}", kratRow.KratisiId))[0];
                         if (drKratParmByID == null || kratp == null)
                         {
@@ -3856,7 +3856,7 @@ namespace ObriTix
                             bkatd.SynalId = synal.Id;
                             bkatd.Sxolio = moveMastCredit.Aitiologia;
                             bkatd.TelosId = gvTelos.Id;
-                            bkatd.KaeId = kae.Id;
+                            bkatd.KaeId = kae.KaeId;
                             bkatd.Poso = kratRow.Poso;
                             bkatd.TameiakoPoso = kratRow.KatharoPoso;
                             bkatd.Prosfigi = '0';
@@ -3957,6 +3957,7 @@ namespace ObriTix
                         return false;
                     }
                 }
+                DAL.SaveData(itemListMast);
                 if (!SaveArthroLogistikis(moveMastCredit, itemListCredit))
                 {
                     return false;

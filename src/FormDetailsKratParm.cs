@@ -121,7 +121,10 @@ namespace ObriTix
                     return false;
                 }
             }
-            return DAL.DeleteEntryById("kratparm", "kratpId", kratpId);
+            bool ret = DAL.DeleteEntryById("kratparm", "kratpId", kratpId);
+            // The grid is reloaded after the delete, so that the next save doesn't write the row back.
+            grid.DataSource = DAL.GetKratParmList();
+            return ret;
         }
 
         protected override bool DoValidateEntry()

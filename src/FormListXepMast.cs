@@ -53,7 +53,7 @@ namespace ObriTix
             Utilities.AddDateTimePickerToGrid(grid, true, true, "xepmHmerEkdosis", "Ημ/νία Έκδοσης", "xepmHmerEkdosis");
             Utilities.AddTextBoxToGrid(grid, true, true, "Onomateponymo", "Συναλλασόμενος", "Onomateponymo");
             Utilities.AddTextBoxToGrid(grid, true, true, "xepmAitiologia", "Αιτιολογία", "xepmAitiologia");
-            Utilities.AddDateTimePickerToGrid(grid, true, true, "xepmHmerApostoliEs", "Ημ/νία Αποστολής Ελ.Συν.", "xepmHmerApostoliEs");
+            Utilities.AddDateTimePickerToGrid(grid, true, true, "xepmHmerApostolisES", "Ημ/νία Αποστολής Ελ.Συν.", "xepmHmerApostolisES");
             Utilities.AddComboBoxToGrid(grid, true, true, "xepmStatusId", "Κατάσταση", "xepmStatusId", "genvTitle", "genvId", DAL.GetVariablesByCategory("KAT_DAP_STATUS"));
             
             SetButtonPermissions(true, false, true);
@@ -61,11 +61,11 @@ namespace ObriTix
 
         protected override void SetUpSearchList()
         {
-            AddSQLToList("Α/Α", "select xepmId,xepmHmerEkdosis,xepmAitiologia,xepmEsFlag,xepmStatusId, synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo as Onomateponymo from xepmast inner join synalmast on xepmSynalId=synalmId where cast(xepmId as VARCHAR2(20)) like '{0}%' order by xepmId");
-            AddSQLToList("Ημ/νία Έκδοσης", "select xepmId,xepmHmerEkdosis,xepmAitiologia,xepmEsFlag,xepmStatusId, synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo as Onomateponymo from xepmast inner join synalmast on xepmSynalId=synalmId where xepmHmerEkdosis = '{0}' order by xepmHmerEkdosis");
-            AddSQLToList("Συναλλασόμενος", "select xepmId,xepmHmerEkdosis,xepmAitiologia,xepmEsFlag,xepmStatusId, synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo as Onomateponymo from xepmast inner join synalmast on xepmSynalId=synalmId where synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo like '{0}%' order by synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo");
-            AddSQLToList("Αιτιολογία", "select xepmId,xepmHmerEkdosis,xepmAitiologia,xepmEsFlag,xepmStatusId, synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo as Onomateponymo from xepmast inner join synalmast on xepmSynalId=synalmId where xepmAitiologia like '%{0}%' order by xepmAitiologia");
-            AddSQLToList("Ημ/νία Αποστολής Ελ.Συν.", "select xepmId,xepmHmerEkdosis,xepmAitiologia,xepmEsFlag,xepmStatusId, synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo as Onomateponymo from xepmast inner join synalmast on xepmSynalId=synalmId where xepmHmerApostoliEs = '{0}' order by xepmHmerApostoliEs");
+            AddSQLToList("Α/Α", "select xepmId,xepmHmerEkdosis,xepmHmerApostolisES,xepmAitiologia,xepmEsFlag,xepmStatusId, synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo as Onomateponymo from xepmast inner join synalmast on xepmSynalId=synalmId where cast(xepmId as VARCHAR2(20)) like '{0}%' order by xepmId");
+            AddSQLToList("Ημ/νία Έκδοσης", "select xepmId,xepmHmerEkdosis,xepmHmerApostolisES,xepmAitiologia,xepmEsFlag,xepmStatusId, synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo as Onomateponymo from xepmast inner join synalmast on xepmSynalId=synalmId where xepmHmerEkdosis = '{0}' order by xepmHmerEkdosis");
+            AddSQLToList("Συναλλασόμενος", "select xepmId,xepmHmerEkdosis,xepmHmerApostolisES,xepmAitiologia,xepmEsFlag,xepmStatusId, synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo as Onomateponymo from xepmast inner join synalmast on xepmSynalId=synalmId where synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo like '{0}%' order by synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo");
+            AddSQLToList("Αιτιολογία", "select xepmId,xepmHmerEkdosis,xepmHmerApostolisES,xepmAitiologia,xepmEsFlag,xepmStatusId, synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo as Onomateponymo from xepmast inner join synalmast on xepmSynalId=synalmId where xepmAitiologia like '%{0}%' order by xepmAitiologia");
+            AddSQLToList("Ημ/νία Αποστολής Ελ.Συν.", "select xepmId,xepmHmerEkdosis,xepmHmerApostolisES,xepmAitiologia,xepmEsFlag,xepmStatusId, synalmEpitheto || ' ' || synalmOnoma || ' /' || synalmPatronymo as Onomateponymo from xepmast inner join synalmast on xepmSynalId=synalmId where xepmHmerApostolisES = '{0}' order by xepmHmerApostolisES");
         }
 
         protected override bool DeleteEntry(int aId)

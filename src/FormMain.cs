@@ -469,6 +469,7 @@ namespace ObriTix
 		{
 			tslUsername.Text = "Χρήστης: " + Utilities.Username;
 			FillTreeView();
+			tmrMain.Start();
 		}
 
 		#endregion Overrides

@@ -197,7 +197,7 @@ namespace ObriTix
                     if (row["epilogi"].ToString() == "1")
                     {
                         DAL.DBXepBillsRow xepBillsRow = new DAL.DBXepBillsRow();
-                        xepBillsRow.Id = DAL.GetNextID("xepbills", "xepbId");
+                        xepBillsRow.Id = DAL.GetNextID("xepbills", "xepbId") + billRows.Count;
                         xepBillsRow.MastId = Convert.ToInt32(txtID.Text);
                         xepBillsRow.ParastId = Convert.ToInt32(row["parasId"]);
                         xepBillsRow.KatharoPoso = Convert.ToDouble(row["axia"]);
