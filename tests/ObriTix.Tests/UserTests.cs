@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Xunit;
@@ -44,6 +45,16 @@ namespace ObriTix.Tests
                 id = Screens.Save(form);
             }
             Assert.True(DAL.UserNameExists("mpapa"));
+            using (FormDetailsUser form = new FormDetailsUser())
+            {
+                form.Show();
+                Screens.Get<TextBox>(form, "txtUsername").Text = "mpapa";
+                Screens.Get<TextBox>(form, "txtPassword").Text = "x";
+                bool accepted = true;
+                List<string> shown = Screens.Answering(DialogResult.OK, () => accepted = (bool)Screens.Call(form, "DoValidateEntry"));
+                Assert.False(accepted);
+                Assert.Contains("χρησιμοποιείται ήδη", shown[0]);
+            }
 
             using (FormListUsers list = new FormListUsers())
             {
