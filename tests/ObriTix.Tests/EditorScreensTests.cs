@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,28 +12,23 @@ namespace ObriTix.Tests
             Database.SignIn();
         }
 
-        static object Call(Form f, string name, params object[] args)
-        {
-            return f.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, args);
-        }
-
         static DataGridView Grid(Form f)
         {
-            return (DataGridView)f.Controls.Find("grid", true)[0];
+            return Screens.Get<DataGridView>(f, "grid");
         }
 
         // Shows the form and adds a row through its own new-entry path.
         static DataRow NewRow(Form f)
         {
             f.Show();
-            Assert.True((bool)Call(f, "DoNewEntry", false, true, false));
+            Assert.True((bool)Screens.Call(f, "DoNewEntry", false, true, false));
             DataTable dt = (DataTable)Grid(f).DataSource;
             return dt.Rows[dt.Rows.Count - 1];
         }
 
         static void Save(Form f)
         {
-            Assert.Equal(Utilities.SaveStatus.Success, Call(f, "DoSaveEntry", 0));
+            Assert.Equal(Utilities.SaveStatus.Success, Screens.Call(f, "DoSaveEntry", 0));
         }
 
         [Fact]
@@ -52,7 +46,7 @@ namespace ObriTix.Tests
                 Assert.Equal(3, read.Katigoria);
 
                 Grid(f).CurrentCell = Grid(f).Rows[dr.Table.Rows.IndexOf(dr)].Cells["logkPerigrafi"];
-                Assert.True((bool)Call(f, "DoDeleteEntry"));
+                Assert.True((bool)Screens.Call(f, "DoDeleteEntry"));
                 Assert.Empty(DAL.FetchData<DAL.DBLogKindRow>("logkId=" + id));
             }
         }
@@ -74,7 +68,7 @@ namespace ObriTix.Tests
         {
             using (FormDetailsVariables f = new FormDetailsVariables())
             {
-                ((ComboBox)f.Controls.Find("cbxCategory", true)[0]).SelectedItem = "KAT_EPAGGELMA";
+                Screens.Get<ComboBox>(f, "cbxCategory").SelectedItem = "KAT_EPAGGELMA";
                 DataRow dr = NewRow(f);
                 dr["genvTitle"] = "Υδραυλικός";
                 Save(f);
