@@ -1,10 +1,12 @@
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace ObriTix
 {
     /// <summary>
     /// The "please wait" window that Utilities.ShowWaitForm shows on its own thread during long jobs
+    /// and Utilities.CloseWaitForm ends with Thread.Abort.
     /// </summary>
     public class FormWait : Form
     {
@@ -22,6 +24,24 @@ namespace ObriTix
             StartPosition = FormStartPosition.CenterScreen;
             TopMost = true;
             Text = "ObriTix";
+
+            // The window shows itself and waits here for the abort. Under Mono a modal dialog on a
+            // second thread disables every other window until it returns, and an abort inside it
+            // leaves them disabled; caught here, the abort closes the window and then ends the
+            // thread before Utilities reaches ShowDialog.
+            try
+            {
+                Show();
+                while (true)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+            catch (ThreadAbortException)
+            {
+                Close();
+            }
         }
     }
 }
