@@ -1,0 +1,33 @@
+namespace ObriTix
+{
+    partial class FormListXepApodiksiPliromis
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // FormListXepApodiksiPliromis
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.ClientSize = new System.Drawing.Size(492, 368);
+            this.Name = "FormListXepApodiksiPliromis";
+            this.Text = "Αναζήτηση Αποδείξεων Πληρωμής ΧΕΠ";
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}
