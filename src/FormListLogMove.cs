@@ -4,7 +4,6 @@ using System.Data;
 
 
 using Oracle.DataAccess.Client;
-using Oracle.DataAccess.Types;
 
 namespace ObriTix
 {
@@ -88,6 +87,7 @@ namespace ObriTix
 			this.ClientSize = new System.Drawing.Size(492, 368);
 			this.Name = "FormListLogMove";
 			this.Text = "Αναζήτηση Λογιστικών Άρθρων";
+			this.Load += new System.EventHandler(this.FormListEisp_Load);
 			this.ResumeLayout(false);
 
 		}
