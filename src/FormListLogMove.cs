@@ -88,6 +88,7 @@ namespace ObriTix
 			this.ClientSize = new System.Drawing.Size(492, 368);
 			this.Name = "FormListLogMove";
 			this.Text = "Αναζήτηση Λογιστικών Άρθρων";
+			this.Load += new System.EventHandler(this.FormListEisp_Load);
 			this.ResumeLayout(false);
 
 		}

@@ -177,4 +177,8 @@ namespace Oracle.DataAccess.Client
 
 namespace Oracle.DataAccess.Types
 {
+    // The program imports this namespace and uses none of its types; a namespace exists only with a type in it.
+    internal static class NamespaceMarker
+    {
+    }
 }
