@@ -10,6 +10,8 @@ namespace ObriTix
     /// </summary>
     public class FormWait : Form
     {
+        private static Thread mShownBy;
+
         public FormWait()
         {
             Label lblWait = new Label();
@@ -28,9 +30,14 @@ namespace ObriTix
             // The window shows itself and waits here for the abort. Under Mono a modal dialog on a
             // second thread disables every other window until it returns, and an abort inside it
             // leaves them disabled; caught here, the abort closes the window and then ends the
-            // thread before Utilities reaches ShowDialog.
+            // thread before Utilities reaches ShowDialog. One window waits at a time: a newer one
+            // ends the one before it, which a nested ShowWaitForm would otherwise leave open.
             try
             {
+                Thread previous = mShownBy;
+                mShownBy = Thread.CurrentThread;
+                if (previous != null)
+                    previous.Abort();
                 Show();
                 while (true)
                 {
