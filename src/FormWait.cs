@@ -12,6 +12,11 @@ namespace ObriTix
     {
         private static Thread mShownBy;
 
+        protected override bool ShowWithoutActivation
+        {
+            get { return true; }
+        }
+
         public FormWait()
         {
             Label lblWait = new Label();
@@ -27,23 +32,27 @@ namespace ObriTix
             TopMost = true;
             Text = "ObriTix";
 
-            // The window shows itself and waits here for the abort. Under Mono a modal dialog on a
-            // second thread disables every other window until it returns, and an abort inside it
-            // leaves them disabled; caught here, the abort closes the window and then ends the
-            // thread before Utilities reaches ShowDialog. One window waits at a time: a newer one
-            // ends the one before it, which a nested ShowWaitForm would otherwise leave open.
+            // The window shows itself and waits here for the abort that ends its thread, before
+            // Utilities reaches ShowDialog: under Mono a modal dialog on a second thread disables
+            // every other window, and an abort inside it leaves them disabled. Show runs in a
+            // finally block, where an abort waits, because Mono turns an abort inside it into an
+            // application exit. One window waits at a time: a newer one ends the one before it,
+            // which a nested ShowWaitForm would otherwise leave open.
             try
             {
                 Thread previous = mShownBy;
                 mShownBy = Thread.CurrentThread;
                 if (previous != null)
                     previous.Abort();
-                Show();
-                while (true)
+                try
                 {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
                 }
+                finally
+                {
+                    Show();
+                    Refresh();
+                }
+                Thread.Sleep(Timeout.Infinite);
             }
             catch (ThreadAbortException)
             {
