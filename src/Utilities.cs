@@ -1160,7 +1160,8 @@ namespace ObriTix
 
                                                             DataTable aTable = mLines[sTable] as DataTable;
                                                             double num = 0;
-                                                            num = Convert.ToDouble(aTable.Compute(string.Format("sum({0})", sFieldSum), ""));
+                                                            object sum = aTable.Compute(string.Format("sum({0})", sFieldSum), "");
+                                                            num = sum is DBNull ? 0 : Convert.ToDouble(sum);
                                                             retValue = GetValue(num);
                                                         }
                                                     else

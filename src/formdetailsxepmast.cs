@@ -328,10 +328,11 @@ namespace ObriTix
                                     }
 
                                     DAL.Transaction.Commit();
-                                    // Printing comes after Commit, so a printing failure cannot
-                                    // undo a stored order. It does, however, reach the catch block
-                                    // and turn the result into Failure.
-                                    new FormPrintReport(mReports["Χρηματικό Ένταλμα Πληρωμής"], mVAR, mLINES);
+                                    // The print form opens only after the commit, so an order is
+                                    // never printed for a save that was rolled back.
+                                    FormPrintReport frm = new FormPrintReport(mReports["Χρηματικό Ένταλμα Πληρωμής"], mVAR, mLINES);
+                                    frm.MdiParent = this.MdiParent;
+                                    frm.Show();
 
                                     ret = Utilities.SaveStatus.Success;
                                     saveId = xepMastRow.Id;
