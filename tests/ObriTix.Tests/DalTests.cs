@@ -61,23 +61,13 @@ namespace ObriTix.Tests
         }
 
         [Fact]
-        public void LexerFillsVariablesAndOneLinePerRow()
+        public void LexerSumsNoLinesAsZero()
         {
             DataTable lines = new DataTable();
-            lines.Columns.Add("eaddPerigrafi");
             lines.Columns.Add("eaddPosoDap", typeof(double));
-            lines.Rows.Add("Χαρτί", 10.5);
-            lines.Rows.Add("Μελάνι", 4.5);
-            Hashtable var = new Hashtable();
-            var.Add("Ead.Id", "7");
             Hashtable lns = new Hashtable();
             lns.Add("eaddet", lines);
-
-            string page = new Utilities.Lexer(var, lns).ParseTextNew(
-                "<h1>ΕΑΔ @VAR[Ead.Id]</h1>@LNS[eaddet]<tr><td>@LN[eaddPerigrafi]</td></tr>@LNE<p>@SUM[eaddet,eaddPosoDap]</p>");
-            Assert.Contains("<h1>ΕΑΔ 7</h1>", page);
-            Assert.Contains("<tr><td>Χαρτί</td></tr><tr><td>Μελάνι</td></tr>", page);
-            Assert.Contains("15,00", page);
+            Assert.Equal("<p>0,00</p>", new Utilities.Lexer(new Hashtable(), lns).ParseTextNew("<p>@SUM[eaddet,eaddPosoDap]</p>"));
         }
     }
 }

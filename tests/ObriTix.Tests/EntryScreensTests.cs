@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -12,24 +11,6 @@ namespace ObriTix.Tests
         public EntryScreensTests()
         {
             Database.SignIn();
-        }
-
-        static T Get<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        static object Call(object form, string name, params object[] args)
-        {
-            return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-        }
-
-        static int Save(object form)
-        {
-            Assert.True((bool)Call(form, "DoValidateEntry"));
-            object[] args = { 0 };
-            Assert.Equal(Utilities.SaveStatus.Success, Call(form, "DoSaveEntry", args));
-            return (int)args[0];
         }
 
         static void AddLine(DataTable dt, string idField, string table, params object[] nameValues)
@@ -64,25 +45,25 @@ namespace ObriTix.Tests
             using (FormDetailsAnamorfosi form = new FormDetailsAnamorfosi())
             {
                 form.Show();
-                Get<TextBox>(form, "txtPerigrafi").Text = "Αναμόρφωση Μαρτίου";
-                Get<TextBox>(form, "txtApofasiDS").Text = "45/2026";
-                DataTable lines = (DataTable)Get<DataGridView>(form, "grid").DataSource;
+                Screens.Get<TextBox>(form, "txtPerigrafi").Text = "Αναμόρφωση Μαρτίου";
+                Screens.Get<TextBox>(form, "txtApofasiDS").Text = "45/2026";
+                DataTable lines = (DataTable)Screens.Get<DataGridView>(form, "grid").DataSource;
                 AddLine(lines, "anamdId", "anamdet", "anamdKaeApoId", kae1, "anamdKaeProsId", kae2, "anamdKaePoso", 150.5);
                 AddLine(lines, "anamdId", "anamdet", "anamdKaeApoId", kae1, "anamdKaeProsId", kae3, "anamdKaePoso", 20.0);
-                id = Save(form);
+                id = Screens.Save(form);
             }
 
             using (FormDetailsAnamorfosi form = new FormDetailsAnamorfosi(id))
             {
                 form.Show();
-                Assert.Equal("Αναμόρφωση Μαρτίου", Get<TextBox>(form, "txtPerigrafi").Text);
-                Assert.Equal("45/2026", Get<TextBox>(form, "txtApofasiDS").Text);
-                DataTable lines = (DataTable)Get<DataGridView>(form, "grid").DataSource;
+                Assert.Equal("Αναμόρφωση Μαρτίου", Screens.Get<TextBox>(form, "txtPerigrafi").Text);
+                Assert.Equal("45/2026", Screens.Get<TextBox>(form, "txtApofasiDS").Text);
+                DataTable lines = (DataTable)Screens.Get<DataGridView>(form, "grid").DataSource;
                 Assert.Equal(2, lines.Rows.Count);
                 Assert.Equal(150.5, lines.Select("anamdKaeProsId=" + kae2)[0]["anamdKaePoso"]);
                 Assert.Equal(20.0, lines.Select("anamdKaeProsId=" + kae3)[0]["anamdKaePoso"]);
 
-                Assert.True((bool)Call(form, "DoDeleteEntry"));
+                Assert.True((bool)Screens.Call(form, "DoDeleteEntry"));
             }
             Assert.Null(DAL.GetAnamMastByID(id));
             Assert.Empty(DAL.GetAnamDetByMastId(id).Rows);
@@ -98,24 +79,24 @@ namespace ObriTix.Tests
             using (FormDetailsLogMove form = new FormDetailsLogMove())
             {
                 form.Show();
-                Get<DateTimePicker>(form, "dtpHmerKataxorisis").Value = new DateTime(2026, 3, 25);
-                Get<ComboBox>(form, "cbxEidosParast").SelectedValue = type.Id;
-                Get<TextBox>(form, "txtAitiologia").Text = "Αγορά χαρτιού";
-                Get<TextBox>(form, "txtSyntomiAitiologia").Text = "Χαρτί";
-                DataTable lines = (DataTable)Get<DataGridView>(form, "grid").DataSource;
+                Screens.Get<DateTimePicker>(form, "dtpHmerKataxorisis").Value = new DateTime(2026, 3, 25);
+                Screens.Get<ComboBox>(form, "cbxEidosParast").SelectedValue = type.Id;
+                Screens.Get<TextBox>(form, "txtAitiologia").Text = "Αγορά χαρτιού";
+                Screens.Get<TextBox>(form, "txtSyntomiAitiologia").Text = "Χαρτί";
+                DataTable lines = (DataTable)Screens.Get<DataGridView>(form, "grid").DataSource;
                 AddLine(lines, "logmdId", "logmovedet", "logmdLogaId", debit, "logmdPosoXreosi", 80.25, "logmdPosoPistosi", 0.0, "logmdAitiologia", "Χρέωση");
                 AddLine(lines, "logmdId", "logmovedet", "logmdLogaId", credit, "logmdPosoXreosi", 0.0, "logmdPosoPistosi", 80.25, "logmdAitiologia", "Πίστωση");
-                id = Save(form);
+                id = Screens.Save(form);
             }
 
             using (FormDetailsLogMove form = new FormDetailsLogMove(id))
             {
                 form.Show();
-                Assert.Equal(new DateTime(2026, 3, 25), Get<DateTimePicker>(form, "dtpHmerKataxorisis").Value.Date);
-                Assert.Equal(type.Id, Get<ComboBox>(form, "cbxEidosParast").SelectedValue);
-                Assert.Equal("Αγορά χαρτιού", Get<TextBox>(form, "txtAitiologia").Text);
-                Assert.Equal("Χαρτί", Get<TextBox>(form, "txtSyntomiAitiologia").Text);
-                DataTable lines = (DataTable)Get<DataGridView>(form, "grid").DataSource;
+                Assert.Equal(new DateTime(2026, 3, 25), Screens.Get<DateTimePicker>(form, "dtpHmerKataxorisis").Value.Date);
+                Assert.Equal(type.Id, Screens.Get<ComboBox>(form, "cbxEidosParast").SelectedValue);
+                Assert.Equal("Αγορά χαρτιού", Screens.Get<TextBox>(form, "txtAitiologia").Text);
+                Assert.Equal("Χαρτί", Screens.Get<TextBox>(form, "txtSyntomiAitiologia").Text);
+                DataTable lines = (DataTable)Screens.Get<DataGridView>(form, "grid").DataSource;
                 Assert.Equal(2, lines.Rows.Count);
                 Assert.Equal(80.25, lines.Select("logmdLogaId=" + debit)[0]["logmdPosoXreosi"]);
                 Assert.Equal(80.25, lines.Select("logmdLogaId=" + credit)[0]["logmdPosoPistosi"]);

@@ -16,9 +16,9 @@ namespace ObriTix.Tests
         static DataGridView Search(FormTemplateList f, string searchBy, string text)
         {
             f.Show();
-            ((ComboBox)f.Controls.Find("cbxSearchBy", true)[0]).SelectedItem = searchBy;
-            f.Controls.Find("txtSearch", true)[0].Text = text;
-            return (DataGridView)f.Controls.Find("grid", true)[0];
+            Screens.Get<ComboBox>(f, "cbxSearchBy").SelectedItem = searchBy;
+            Screens.Get<TextBox>(f, "txtSearch").Text = text;
+            return Screens.Get<DataGridView>(f, "grid");
         }
 
         static DAL.DBSynalMastRow SaveSynal(string epitheto)
