@@ -167,8 +167,6 @@ namespace ObriTix
                 return false;
             }
 
-            double xreosi = 0;
-            double pistosi = 0;
             foreach (DataRow dr in rows)
             {
                 if (!DAL.CheckValue(dr["logmdLogaId"]))
@@ -181,15 +179,6 @@ namespace ObriTix
                     MessageBox.Show(string.Format("Στη γραμμή με Α/Α:{0} δεν έχετε εισάγει Ποσό", dr["logmdId"]));
                     return false;
                 }
-                xreosi += dr.IsNull("logmdPosoXreosi") ? 0 : Convert.ToDouble(dr["logmdPosoXreosi"]);
-                pistosi += dr.IsNull("logmdPosoPistosi") ? 0 : Convert.ToDouble(dr["logmdPosoPistosi"]);
-            }
-
-            // Ένα άρθρο πρέπει να ισοσκελίζεται
-            if (Math.Round(xreosi - pistosi, 2) != 0)
-            {
-                MessageBox.Show(string.Format("Το Άρθρο δεν ισοσκελίζεται (Χρέωση: {0:N2}, Πίστωση: {1:N2})", xreosi, pistosi));
-                return false;
             }
 
             return true;
