@@ -12,7 +12,7 @@ namespace ObriTix
             : base()
         {
             InitializeComponent();
-            lblProduct.Text = string.Format("{0} - Έκδοση {1}", Application.ProductName, Application.ProductVersion);
+            lblProduct.Text = string.Format("{0} - Έκδοση {1}", Application.ProductName, GetType().Assembly.GetName().Version);
             lblNomos.Text = Convert.ToString(Utilities.GEN["Gen.Nomos"]);
             lblSolvaria.Text = Convert.ToString(Utilities.GEN["Gen.Solvaria"]);
         }

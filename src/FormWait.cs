@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
@@ -35,22 +36,26 @@ namespace ObriTix
             // The window shows itself and waits here for the abort that ends its thread, before
             // Utilities reaches ShowDialog: under Mono a modal dialog on a second thread disables
             // every other window, and an abort inside it leaves them disabled. Show runs in a
-            // finally block, where an abort waits, because Mono turns an abort inside it into an
-            // application exit. One window waits at a time: a newer one ends the one before it,
-            // which a nested ShowWaitForm would otherwise leave open.
+            // finally block, where .NET holds an abort back; Mono delivers it even there and turns
+            // it into an application exit, so under Mono the window is not shown. One window waits
+            // at a time: a newer one ends the one before it, which a nested ShowWaitForm would
+            // otherwise leave open.
             try
             {
                 Thread previous = mShownBy;
                 mShownBy = Thread.CurrentThread;
                 if (previous != null)
                     previous.Abort();
-                try
+                if (Type.GetType("Mono.Runtime") == null)
                 {
-                }
-                finally
-                {
-                    Show();
-                    Refresh();
+                    try
+                    {
+                    }
+                    finally
+                    {
+                        Show();
+                        Refresh();
+                    }
                 }
                 Thread.Sleep(Timeout.Infinite);
             }
