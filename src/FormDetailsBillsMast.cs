@@ -70,7 +70,7 @@ namespace ObriTix
             {
                 for (int i = 0; i < grid.Rows.Count; i++)
                 {
-                    synolo += Convert.ToDouble(grid["billsdtelikiaxia", i].Value); 
+                    synolo += Convert.ToDouble(grid["billsdTelikiAxia", i].Value); 
                 }
             }
             catch

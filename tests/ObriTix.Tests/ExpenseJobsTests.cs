@@ -1,0 +1,248 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ObriTix.Tests
+{
+    /// <summary>The expense jobs (issue 8): commitment, supplier invoice, payment order and payment, each through its screen's own code.</summary>
+    public class ExpenseJobsTests
+    {
+        static int kae, synal, approved, pending, katigoria, proel, mm, fpa, eidos, seira, tropos, krat;
+
+        public ExpenseJobsTests()
+        {
+            Database.SignIn();
+            BaseData();
+        }
+
+        static int Var(string category, string title, string value)
+        {
+            DAL.DBGenVarRow v = new DAL.DBGenVarRow { Id = DAL.GetNextID("genvar", "genvId"), Category = category, Title = title, Value = value };
+            DAL.SaveData(v);
+            return v.Id;
+        }
+
+        static int Account(string kodikos)
+        {
+            DAL.DBLogPlanRow a = new DAL.DBLogPlanRow { Id = DAL.GetNextID("logplan", "logpId"), Kodikos = kodikos, Perigrafi = "Λογ. " + kodikos, Kinitai = '1' };
+            DAL.SaveData(a);
+            return a.Id;
+        }
+
+        /// <summary>The lookups, accounts, expense KAE (its 02.xx accounts made by the KAE screen), approved budget, supplier and withholding the jobs need.</summary>
+        static void BaseData()
+        {
+            if (kae != 0)
+                return;
+            pending = Var("KAT_DAP_STATUS", "Εκκρεμής", "0");
+            approved = Var("KAT_DAP_STATUS", "Εγκρίθηκε", "2");
+            katigoria = Var("KAT_ESODO", "Τακτικά", "1");
+            proel = Var("KAT_PROEL_PIST", "Ίδιοι πόροι", "1");
+            mm = Var("KAT_MON_MET", "Τεμάχιο", "1");
+            fpa = Var("KAT_FPA", "ΦΠΑ 24% ΕΞ", "24");
+            eidos = Var("KAT_PARAS_EIDOS", "Τιμολόγιο", "1");
+            seira = Var("KAT_PARAS_SEIRA", "Α", "1");
+            tropos = Var("KAT_TROPOS_PLIR", "Μετρητά", "1");
+            Var("KAT_TELOS", "Κρατήσεις ΧΕΠ", "XEP_KRAT");
+            using (FormDetailsKaeMast f = new FormDetailsKaeMast())
+            {
+                f.Show();
+                Screens.Call(f, "DoNewEntry", false, true, false);
+                DataTable dt = (DataTable)Screens.Get<DataGridView>(f, "grid").DataSource;
+                DataRow r = dt.Rows[dt.Rows.Count - 1];
+                r["kaemName"] = "27-6117";
+                r["kaemPerigrafi"] = "Αμοιβές συνεργατών";
+                r["kaemFlag"] = "1";
+                r["kaemLogaLogiId"] = Account("64.27");
+                Screens.Save(f);
+                kae = Convert.ToInt32(r["kaemId"]);
+            }
+            // a withholding is posted on the 06.xx accounts of the order's KAE code
+            Account("06.10.27.6117");
+            Account("06.21.27.6117");
+            Account("06.31.27.6117");
+            DAL.SaveData(new DAL.DBProMastRow { Id = DAL.GetNextID("promast", "promId"), KaeId = kae, HmerSyntaxis = DateTime.Today, ArxikoPoso = 1000, EgkrisiPoso = 1000, Sxedio = '1', Kinisi = '1' });
+            DAL.DBSynalMastRow s = new DAL.DBSynalMastRow { Id = DAL.GetNextID("synalmast", "synalmId"), Epitheto = "Ξυλουργός", Onoma = "Νίκος", Afm = "094014201", EpaggelmaId = Var("KAT_EPAGGELMA", "Έμπορος", "1") };
+            s.LogaPelatiId = Account("30.27");
+            s.LogaPromId = Account("50.27");
+            s.LogaTameiaId = Account("38.27");
+            DAL.SaveData(s);
+            synal = s.Id;
+            DAL.DBKratParmRow k = new DAL.DBKratParmRow { Id = DAL.GetNextID("kratparm", "kratpId"), Perigrafi = "Φόρος εισοδήματος 4%", Pososto = 4, Omada = "ΦΕ", LogaKratId = Account("54.27") };
+            DAL.SaveData(k);
+            krat = k.Id;
+        }
+
+        static void AddLine(DataTable dt, string idField, string table, params object[] nameValues)
+        {
+            DataRow dr = dt.NewRow();
+            dr[idField] = DAL.GetNextGridId(dt, table, idField);
+            for (int i = 0; i < nameValues.Length; i += 2)
+                dr[(string)nameValues[i]] = nameValues[i + 1];
+            dt.Rows.Add(dr);
+        }
+
+        static DataTable Ledger(string table, int id)
+        {
+            return DAL.FetchData(string.Format("select logpKodikos, logmdPosoXreosi, logmdPosoPistosi from logmovemast inner join logmovedet on logmdMastId = logmmId inner join logplan on logpId = logmdLogaId where logmmOnomaPinakaDL = '{0}' and logmmPinakasDLId = {1} order by logmdId", table, id));
+        }
+
+        static void Printed(string template, DateTime since)
+        {
+            string page = Path.Combine(Path.GetTempPath(), "ObriTix-" + template);
+            Assert.True(File.Exists(page) && File.GetLastWriteTime(page) >= since.AddSeconds(-1), page);
+        }
+
+        /// <summary>An invoice of the supplier with one line on the KAE, as the invoice screen stores it.</summary>
+        static int Invoice(double axia)
+        {
+            DAL.DBBillsMastRow m = new DAL.DBBillsMastRow { Id = DAL.GetNextID("billsmast", "billsmId"), HmerEkdosis = DateTime.Today, HmerKataxorisis = DateTime.Today, SynalId = synal, EidosParastId = eidos, SeiraParastId = seira, AAParast = 1 };
+            DAL.SaveData(m);
+            DAL.SaveData(new DAL.DBBillsDetRow { Id = DAL.GetNextID("billsdet", "billsdId"), MastId = m.Id, KaeId = kae, EadId = 1, KatigoriaId = katigoria, ProelPistId = proel, MMId = mm, Posotita = 1, TimiMM = axia, Axia = axia, FpaId = fpa, FpaPoso = axia * 0.24, TelikiAxia = axia * 1.24, Perigrafi = "Εργασίες" });
+            return m.Id;
+        }
+
+        [Fact]
+        public void CommitmentWithinBudgetIsApprovedPostedLockedAndPrinted()
+        {
+            DateTime start = DateTime.Now;
+            int id;
+            using (FormDetailsEad f = new FormDetailsEad())
+            {
+                f.Show();
+                Screens.Get<TextBox>(f, "txtYpiresia").Text = "Οικονομική Υπηρεσία";
+                Screens.Get<TextBox>(f, "txtPerigrafi").Text = "Αμοιβές Ιανουαρίου";
+                Screens.Get<ComboBox>(f, "cbxStatus").SelectedValue = approved;
+                Screens.Get<TextBox>(f, "txtHmerEgkrisis").Text = DateTime.Today.ToShortDateString();
+                DataTable lines = (DataTable)Screens.Get<DataGridView>(f, "grid").DataSource;
+                AddLine(lines, "eaddId", "eaddet", "eaddMastId", Screens.Get<TextBox>(f, "txtID").Text, "eaddKaeId", kae, "eaddKatigoriaId", katigoria, "eaddProelPistId", proel, "eaddPerigrafi", "Μισθοδοσία", "eaddPosoDap", 1500.0);
+                Assert.Contains("εκτός του εγκριθέν", Screens.Answering(DialogResult.OK, () => Assert.False((bool)Screens.Call(f, "DoValidateEntry"))).Single());
+                lines.Rows[0]["eaddPosoDap"] = 600.0;
+                id = Screens.Save(f);
+            }
+            Printed("ReportEAD.htm", start);
+            Assert.Equal('1', DAL.FetchData<DAL.DBEadMastRow>("eadmId=" + id)[0].Finalized);
+            DataTable ledger = Ledger("eadmast", id);
+            Assert.Equal(new object[] { "02.10.27.6117", 0.0, 600.0 }, ledger.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "02.21.27.6117", 600.0, 0.0 }, ledger.Rows[1].ItemArray);
+            using (FormDetailsEad f = new FormDetailsEad(id))
+            {
+                f.Show();
+                Assert.Single(((DataTable)Screens.Get<DataGridView>(f, "grid").DataSource).Rows);
+                Assert.False(Screens.Get<TextBox>(f, "txtPerigrafi").Enabled);
+            }
+        }
+
+        [Fact]
+        public void InvoiceLineIsComputedSavedWithItsLedgerEntryAndReopened()
+        {
+            int id;
+            using (FormDetailsBillsMast f = new FormDetailsBillsMast())
+            {
+                f.Show();
+                Screens.Get<ComboBox>(f, "cbxEidosParast").SelectedValue = eidos;
+                Screens.Get<ComboBox>(f, "cbxSeiraParast").SelectedValue = seira;
+                Screens.Get<ComboBox>(f, "cbxProm").SelectedValue = synal;
+                DataGridView grid = Screens.Get<DataGridView>(f, "grid");
+                grid.AllowUserToAddRows = false; // Mono's grid turns its new-row line into blank lines as the cells are edited
+                AddLine((DataTable)grid.DataSource, "billsdId", "billsdet", "billsdMastId", Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text), "billsdKaeId", kae, "billsdEadId", 1,
+                    "billsdKatigoriaId", katigoria, "billsdProelPistId", proel, "billsdMMId", mm, "billsdPerigrafi", "Καρέκλες", "billsdPosotita", 3, "billsdTimiMM", 10.0, "billsdFpaId", fpa);
+                // choosing the VAT in its cell and leaving it computes the line; ending the edit totals the invoice
+                grid.CurrentCell = grid["billsdFpaId", 0];
+                grid.BeginEdit(true);
+                ((ComboBox)grid.EditingControl).SelectedValue = fpa;
+                Screens.Call(f, "grid_CellValidating", grid, Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { grid.CurrentCell.ColumnIndex, 0, "" }, null));
+                Screens.Call(f, "grid_CellEndEdit", grid, new DataGridViewCellEventArgs(0, 0));
+                Assert.Equal(37.2, Convert.ToDouble(grid["billsdTelikiAxia", 0].Value), 6);
+                Assert.Equal(string.Format("{0:N}", 37.2), Screens.Get<TextBox>(f, "txtSynolo").Text);
+                Assert.Equal("ΤΡΙΑΝΤΑ ΕΠΤΑ  ΕΥΡΩ ΚΑΙ ΕΙΚΟΣΙ  ΛΕΠΤΑ", Screens.Get<TextBox>(f, "txtOlografos").Text);
+                id = Screens.Save(f);
+            }
+            DataTable ledger = Ledger("billsmast", id);
+            Assert.Equal(new object[] { "50.27", 0.0, 37.2 }, ledger.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "64.27", 37.2, 0.0 }, ledger.Rows[1].ItemArray);
+            using (FormDetailsBillsMast f = new FormDetailsBillsMast(id))
+            {
+                f.Show();
+                Assert.Equal(synal, Screens.Get<ComboBox>(f, "cbxProm").SelectedValue);
+                Assert.Equal(30.0, Convert.ToDouble(Screens.Get<DataGridView>(f, "grid")["billsdAxia", 0].Value), 6);
+                Assert.Equal(string.Format("{0:N}", 37.2), Screens.Get<TextBox>(f, "txtSynolo").Text);
+            }
+        }
+
+        [Fact]
+        public void PaymentOrderOfTwoInvoicesWithAWithholdingIsSavedListedReopenedAndPrinted()
+        {
+            DateTime start = DateTime.Now;
+            int first = Invoice(100), second = Invoice(50);
+            int id;
+            using (FormDetailsXepMast f = new FormDetailsXepMast())
+            {
+                f.Show();
+                Screens.Get<ComboBox>(f, "cbxPromitheutis").SelectedValue = synal;
+                DataGridView paras = Screens.Get<DataGridView>(f, "gridParas");
+                foreach (DataGridViewRow row in paras.Rows)
+                    if (Convert.ToInt32(row.Cells["parasId"].Value) == first || Convert.ToInt32(row.Cells["parasId"].Value) == second)
+                        row.Cells["epilogi"].Value = "1";
+                Screens.Get<ComboBox>(f, "cbxStatus").SelectedValue = pending;
+                Screens.Get<TextBox>(f, "txtAitiologia").Text = "Πληρωμή τιμολογίων";
+                Assert.Equal(186.0, Convert.ToDouble(((DataTable)Screens.Get<DataGridView>(f, "gridKae").DataSource).Rows[0]["poso"]), 6);
+                AddLine((DataTable)Screens.Get<DataGridView>(f, "gridKrat").DataSource, "xepkId", "xepkrat", "xepkMastId", Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text),
+                    "xepkKratisiId", krat, "xepkPososto", 4.0, "xepkKatharoPoso", 186.0, "xepkPoso", 7.44);
+                id = Screens.Save(f);
+            }
+            Printed("ReportXep.htm", start);
+            Assert.Equal(2, DAL.FetchData("select xepbId from xepbills where xepbMastId=" + id).Rows.Count);
+            DataTable ledger = Ledger("xepmast", id);
+            Assert.Equal(new object[] { "02.21.27.6117", 0.0, 186.0 }, ledger.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "02.30.27.6117", 186.0, 0.0 }, ledger.Rows[1].ItemArray);
+            using (FormListXepMast f = new FormListXepMast())
+            {
+                f.Show();
+                Screens.Get<ComboBox>(f, "cbxSearchBy").SelectedItem = "Αιτιολογία";
+                Screens.Get<TextBox>(f, "txtSearch").Text = "τιμολογίων";
+                Assert.Contains(Screens.Get<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>(), r => Convert.ToInt32(r.Cells["xepmId"].Value) == id);
+            }
+            using (FormDetailsXepMast f = new FormDetailsXepMast(id))
+            {
+                f.Show();
+                Assert.Equal(2, Screens.Get<DataGridView>(f, "gridParas").Rows.Count);
+                Assert.Single(((DataTable)Screens.Get<DataGridView>(f, "gridKae").DataSource).Rows);
+                Assert.Equal(7.44, Convert.ToDouble(((DataTable)Screens.Get<DataGridView>(f, "gridKrat").DataSource).Rows[0]["xepkPoso"]), 6);
+            }
+        }
+
+        [Fact]
+        public void PaymentOfAnOrderWritesItsLedgerWithholdingListAndReceipt()
+        {
+            DateTime start = DateTime.Now;
+            int bill = Invoice(200);
+            DAL.DBXepMastRow xep = new DAL.DBXepMastRow { Id = DAL.GetNextID("xepmast", "xepmId"), HmerEkdosis = DateTime.Today, HmerApostolisES = DBNull.Value, SynalId = synal, StatusId = pending, Aitiologia = "Εντολή" };
+            DAL.SaveData(xep);
+            DAL.SaveData(new DAL.DBXepBillsRow { Id = DAL.GetNextID("xepbills", "xepbId"), MastId = xep.Id, ParastId = bill, KatharoPoso = 200, MiktoPoso = 248 });
+            DAL.SaveData(new DAL.DBXepKaeRow { Id = DAL.GetNextID("xepkae", "xepkId"), MastId = xep.Id, KaeId = kae, KatigoriaId = katigoria, ProelPistId = proel, SynolikoPoso = 248 });
+            DAL.SaveData(new DAL.DBXepKratRow { Id = DAL.GetNextID("xepkrat", "xepkId"), MastId = xep.Id, KratisiId = krat, Pososto = 4, KatharoPoso = 248, Poso = 9.92 });
+            int id;
+            using (FormDetailsXepApodiksiPliromis f = new FormDetailsXepApodiksiPliromis())
+            {
+                f.Show();
+                Screens.Get<ComboBox>(f, "cbxExoflithenXEP").SelectedValue = xep.Id;
+                Screens.Get<ComboBox>(f, "cbxTroposPlir").SelectedValue = tropos;
+                Screens.Get<TextBox>(f, "txtSxolia").Text = "Εξόφληση";
+                Assert.Equal(string.Format("{0:N}", 9.92), Screens.Get<TextBox>(f, "txtPosoKratisis").Text);
+                id = Screens.Save(f);
+            }
+            Printed("ReportApodiksiPliromis.htm", start);
+            Assert.Equal(248.0, DAL.FetchData<DAL.DBPayXepRow>("payxId=" + id)[0].Poso);
+            DataTable ledger = Ledger("payxep", id);
+            Assert.Equal(new[] { "02.30.27.6117", "02.31.27.6117", "50.27", "38.27", "06.21.27.6117", "06.31.27.6117", "54.27", "38.27" }, ledger.Rows.Cast<DataRow>().Select(r => (string)r["logpKodikos"]));
+            DataTable bkat = DAL.FetchData("select bkatdKaeId, bkatdPoso from bkatmast inner join bkatdet on bkatdMastId = bkatmId where bkatmPerigrafi = 'Κρατήσεις Εξόφλησης ΧΕΠ Νο " + xep.Id + "'");
+            Assert.Equal(new object[] { kae, 9.92 }, bkat.Rows.Cast<DataRow>().Single().ItemArray);
+            Assert.Single(DAL.FetchData("select eispmId from eispmast where eispmBKatMastId in (select bkatmId from bkatmast where bkatmPerigrafi = 'Κρατήσεις Εξόφλησης ΧΕΠ Νο " + xep.Id + "')").Rows);
+        }
+    }
+}
