@@ -2569,7 +2569,7 @@ namespace ObriTix
                 foreach (DataRow dr in dtKae.Rows)
                 {
                     strKae = dr["kaemName"].ToString().Replace('-', '.');
-                    if (dr["kaemFlag"].ToString()=="0")
+                    if (dr["kaemFlag"].ToString()!="1")
                     {
                         if (!AccountExistsByKodikos(dt, "06.00." + strKae))
                         {

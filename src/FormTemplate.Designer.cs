@@ -178,7 +178,6 @@ namespace ObriTix
             try
             {
                 DataGridView dgv = (DataGridView)sender;
-                dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
 
                 System.Data.DataTable dt = dgv.DataSource as System.Data.DataTable;
                 if (dt == null)
