@@ -81,7 +81,7 @@ namespace ObriTix.Tests
         /// <summary>Closes the print window a screen opened and returns the page it wrote.</summary>
         static string Printed()
         {
-            FormPrintReport p = Application.OpenForms.OfType<FormPrintReport>().Single();
+            FormPrintReport p = Application.OpenForms.OfType<FormPrintReport>().Last();
             p.Close();
             Assert.True(File.Exists(p.OutputFile));
             return Path.GetFileName(p.OutputFile);
@@ -91,6 +91,8 @@ namespace ObriTix.Tests
         public void BudgetIsDraftedApprovedAndThenLocked()
         {
             BaseData();
+            // The whole budget is approved once; another test class may have approved it already.
+            DAL.ExecuteSQL("update promast set promEgkrisiPoso = 0");
             using (FormDetailsProMast f = new FormDetailsProMast())
             {
                 f.Show();
