@@ -2494,7 +2494,12 @@ namespace ObriTix
                     itemList.Add(nLogP);
                     nId++;
                 }
-                
+                // The KAE rows are written first, so the groups below include the KAE of this save.
+                Transaction = Connection.BeginTransaction();
+                if (dtK != null)
+                {
+                    DAL.SaveData<DBKaeMastRow>(dtK);
+                }
                 DataTable temp = FetchData("select distinct substr(kaemName,1,2) as onoma, kaemFlag from kaemast group by substr(kaemName,1,2), kaemFlag order by onoma");
                 foreach(DataRow dr in temp.Rows )
                 {
@@ -2569,7 +2574,7 @@ namespace ObriTix
                 foreach (DataRow dr in dtKae.Rows)
                 {
                     strKae = dr["kaemName"].ToString().Replace('-', '.');
-                    if (dr["kaemFlag"].ToString()=="0")
+                    if (dr["kaemFlag"].ToString()!="1")
                     {
                         if (!AccountExistsByKodikos(dt, "06.00." + strKae))
                         {
@@ -2635,11 +2640,6 @@ namespace ObriTix
                             nId++;
                         }
                     }
-                }
-                Transaction = Connection.BeginTransaction();
-                if (dtK != null)
-                {
-                    DAL.SaveData<DBKaeMastRow>(dtK);
                 }
                 if (itemList.Count > 0)
                 {

@@ -61,6 +61,8 @@ namespace ObriTix
                 DAL.SaveData<DAL.DBKratParmRow>(dt);
 
                 DAL.Transaction.Commit();
+                // The saved rows are no longer new, so a later delete removes them from the database.
+                dt.AcceptChanges();
 
                 status = Utilities.SaveStatus.Success;
             }

@@ -75,6 +75,8 @@ namespace ObriTix
                 DAL.SaveData<DAL.DBLogmTypeRow>(dt);
 
                 DAL.Transaction.Commit();
+                // The saved rows are no longer new, so a later delete removes them from the database.
+                dt.AcceptChanges();
                 retValue = Utilities.SaveStatus.Success;
             }
             catch (Exception ex)

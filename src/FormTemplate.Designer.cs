@@ -84,6 +84,9 @@ namespace ObriTix
             else if (t == typeof(DataGridView))
             {
                 DataGridView dgv = c as DataGridView;
+                // Subscribed before the early return, so a grid bound after the form's load still fills LINES.
+                dgv.CellValueChanged += DataGridView_CellValueChanged;
+                dgv.DataBindingComplete += DataGridView_DataBindingComplete;
                 try
                 {
                     dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
@@ -120,9 +123,6 @@ namespace ObriTix
                     }
                 }
                 catch { }
-
-                dgv.CellValueChanged += DataGridView_CellValueChanged;
-                dgv.DataBindingComplete += DataGridView_DataBindingComplete;
             }
         }
 
@@ -178,7 +178,6 @@ namespace ObriTix
             try
             {
                 DataGridView dgv = (DataGridView)sender;
-                dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
 
                 System.Data.DataTable dt = dgv.DataSource as System.Data.DataTable;
                 if (dt == null)

@@ -177,6 +177,12 @@ namespace ObriTix
                 {                    
                     (aColumn as DataGridViewCheckBoxColumn).TrueValue = aTrueValue;
                     (aColumn as DataGridViewCheckBoxColumn).FalseValue = aFalseValue;
+                    // Mono's check box cells store True/False instead of the column's true and false values
+                    grid.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e)
+                    {
+                        if (e.RowIndex >= 0 && grid.Columns[e.ColumnIndex] == aColumn && grid[e.ColumnIndex, e.RowIndex].Value is string s && (s == "True" || s == "False"))
+                            grid[e.ColumnIndex, e.RowIndex].Value = s == "True" ? aTrueValue : aFalseValue;
+                    };
                 }            
 
             //finally add this new column in the grid

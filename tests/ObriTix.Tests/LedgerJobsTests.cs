@@ -1,0 +1,233 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ObriTix.Tests
+{
+    /// <summary>The ledger and administration jobs of issue 9, each through its screen's own code.</summary>
+    public class LedgerJobsTests
+    {
+        public LedgerJobsTests()
+        {
+            Database.SignIn();
+        }
+
+        static DataTable Table(Form f)
+        {
+            return (DataTable)Screens.Get<DataGridView>(f, "grid").DataSource;
+        }
+
+        // Shows a grid editor without its empty last line, which on Mono can turn into blank rows of its own.
+        static void Open(Form f)
+        {
+            Screens.Get<DataGridView>(f, "grid").AllowUserToAddRows = false;
+            f.Show();
+        }
+
+        // Adds a line as the form's own new entry does, then fills it.
+        static DataRow NewRow(Form f, params object[] nameValues)
+        {
+            Assert.True((bool)Screens.Call(f, "DoNewEntry", false, true, false));
+            DataTable dt = Table(f);
+            DataRow dr = dt.Rows[dt.Rows.Count - 1];
+            for (int i = 0; i < nameValues.Length; i += 2)
+                dr[(string)nameValues[i]] = nameValues[i + 1];
+            return dr;
+        }
+
+        // Adds an account line with the values FormDetailsLogPlan.AddRow gives it.
+        static DataRow Account(DataTable dt, string kodikos, int eidos, int typos, char kinitai)
+        {
+            DataRow dr = dt.NewRow();
+            dr["logpId"] = DAL.GetNextGridId(dt, "logplan", "logpId");
+            dr["logpKodikos"] = kodikos;
+            dr["logpPerigrafi"] = "Λογ. " + kodikos;
+            dr["logpEidosId"] = eidos;
+            dr["logpTyposId"] = typos;
+            dr["logpBathmos"] = 0;
+            dr["logpLogaAntiId"] = 0;
+            dr["logpLogaApotId"] = 0;
+            dr["logpKinitai"] = kinitai;
+            dr["logpXPM"] = 0;
+            dt.Rows.Add(dr);
+            return dr;
+        }
+
+        static void Select(Form f, DataRow dr)
+        {
+            DataGridView grid = Screens.Get<DataGridView>(f, "grid");
+            grid.CurrentCell = grid.Rows[dr.Table.Rows.IndexOf(dr)].Cells[1];
+        }
+
+        static List<string> Refused(FormTemplateEntry f)
+        {
+            bool accepted = true;
+            List<string> shown = Screens.Answering(DialogResult.OK, () => accepted = (bool)Screens.Call(f, "DoValidateEntry"));
+            Assert.False(accepted);
+            return shown;
+        }
+
+        [Fact]
+        public void ChartOfAccountsSavesLevelsRefusesBadCodesAndDeletesALeaf()
+        {
+            DAL.DBLogKindRow kind = new DAL.DBLogKindRow { Id = DAL.GetNextID("logkind", "logkId"), Perigrafi = "Διαθέσιμα" };
+            DAL.DBLogTypeRow type = new DAL.DBLogTypeRow { Id = DAL.GetNextID("logtype", "logtId"), Perigrafi = "Ενεργητικό" };
+            DAL.SaveData(kind);
+            DAL.SaveData(type);
+            using (FormDetailsLogPlan f = new FormDetailsLogPlan())
+            {
+                DataTable dt = Table(f);
+                // Other tests' accounts (some with no parent) are left out of this screen's check.
+                dt.Rows.Clear();
+                Account(dt, "70", kind.Id, type.Id, '0');
+                Account(dt, "70.00", kind.Id, type.Id, '0');
+                DataRow leaf = Account(dt, "70.00.00", kind.Id, type.Id, '1');
+                Open(f);
+
+                DataRow bad = Account(dt, "70.0", 0, 0, '0');
+                Assert.Equal("Ο Λογαριασμός με Κωδικό: 70.0 δεν είναι στη σωστή μορφή", Refused(f)[0]);
+                bad["logpKodikos"] = "71.00";
+                Assert.Equal("Δεν έχει δηλωθεί ο Πρωτοβάθμιος Λογαριασμός για το Λογαριασμό 71.00", Refused(f)[0]);
+                dt.Rows.Remove(bad);
+
+                Screens.Save(f);
+                DAL.DBLogPlanRow read = DAL.FetchData<DAL.DBLogPlanRow>("logpKodikos='70.00.00'")[0];
+                Assert.Equal(kind.Id, read.EidosId);
+                Assert.Equal(type.Id, read.TyposId);
+                Assert.Equal('1', read.Kinitai);
+
+                Select(f, leaf);
+                Assert.True((bool)Screens.Call(f, "DoDeleteEntry"));
+                Assert.Equal(0, DAL.GetLogPlanIdByKodikos("70.00.00"));
+                Select(f, Table(f).Select("logpKodikos='70'")[0]);
+                List<string> shown = Screens.Answering(DialogResult.OK, () => Assert.False((bool)Screens.Call(f, "DoDeleteEntry")));
+                Assert.Equal("Ο Λογαριασμός με Κωδικο: 70 δεν μπορεί να διαγραφεί διότι βρέθηκαν Λογαριασμοί μεγαλύτερου βαθμού.", shown[0]);
+                Assert.NotEqual(0, DAL.GetLogPlanIdByKodikos("70"));
+            }
+        }
+
+        [Fact]
+        public void DocumentTypeIsSavedThenDeletedInTheSameSession()
+        {
+            using (FormDetailsLogmType f = new FormDetailsLogmType())
+            {
+                Open(f);
+                DataRow dr = NewRow(f, "logmtParastKodikos", "ΑΠ", "logmtParastPerigrafi", "Απόδειξη Παροχής", "logmtIsTameiako", '1', "logmtTypos", 1);
+                Screens.Save(f);
+                int id = Convert.ToInt32(dr["logmtId"]);
+                Assert.Equal("Απόδειξη Παροχής", DAL.FetchData<DAL.DBLogmTypeRow>("logmtId=" + id)[0].ParastPerigrafi);
+
+                Select(f, dr);
+                Assert.True((bool)Screens.Call(f, "DoDeleteEntry"));
+                Assert.Empty(DAL.FetchData<DAL.DBLogmTypeRow>("logmtId=" + id));
+                Assert.Empty(Table(f).Select("logmtId=" + id));
+            }
+        }
+
+        [Fact]
+        public void PostedJournalEntryIsFoundAndOpensWithItsLines()
+        {
+            int account = DAL.GetNextID("logplan", "logpId");
+            DAL.SaveData(new DAL.DBLogPlanRow { Id = account, Kodikos = "06.00.0999", Perigrafi = "Έσοδα", Kinitai = '1' });
+            DAL.DBLogMoveMastRow posted = new DAL.DBLogMoveMastRow { Id = DAL.GetNextID("logmovemast", "logmmId"), HmerKataxorisis = new DateTime(2026, 1, 2), EidosParastId = 1, Aitiologia = "ΕΓΚΡΙΣΗ ΠΡΟΥΠΟΛΟΓΙΣΜΟΥ 0999", OnomaPinakaDL = "promast" };
+            // Posted as the budget approval posts its entry.
+            DAL.SaveArthroLogistikis(posted, new List<DAL.DBLogMoveDetRow> { new DAL.DBLogMoveDetRow { Id = DAL.GetNextID("logmovedet", "logmdId"), MastId = posted.Id, LogaId = account, PosoPistosi = 500 } });
+
+            using (FormListLogMove list = new FormListLogMove())
+            {
+                list.Show();
+                Screens.Get<ComboBox>(list, "cbxSearchBy").SelectedItem = "Αιτιολογία";
+                Screens.Get<TextBox>(list, "txtSearch").Text = "ΕΓΚΡΙΣΗ ΠΡΟΥΠΟΛΟΓΙΣΜΟΥ 09";
+                DataTable found = Table(list);
+                Assert.Single(found.Rows);
+                Assert.Equal(posted.Id, Convert.ToInt32(found.Rows[0]["logmmId"]));
+            }
+            using (FormDetailsLogMove form = new FormDetailsLogMove(posted.Id))
+            {
+                form.Show();
+                Assert.Equal("ΕΓΚΡΙΣΗ ΠΡΟΥΠΟΛΟΓΙΣΜΟΥ 0999", Screens.Get<TextBox>(form, "txtAitiologia").Text);
+                Assert.Equal(500.0, Table(form).Rows.Cast<DataRow>().Single()["logmdPosoPistosi"]);
+            }
+        }
+
+        [Fact]
+        public void KaeSaveOpensTheRevenueAndExpenseAccountsWithTheirGroups()
+        {
+            using (FormDetailsKaeMast f = new FormDetailsKaeMast())
+            {
+                Open(f);
+                NewRow(f, "kaemName", "0251", "kaemPerigrafi", "Τέλη καθαριότητας");
+                NewRow(f, "kaemName", "25-6211", "kaemPerigrafi", "Αμοιβές", "kaemFlag", '1');
+                Screens.Save(f);
+            }
+            DAL.DBLogPlanRow revenue = DAL.FetchData<DAL.DBLogPlanRow>("logpKodikos='06.00.0251'")[0];
+            Assert.Equal('1', revenue.Kinitai);
+            Assert.Equal("0251", revenue.Kae);
+            foreach (string kodikos in new[] { "06.00.02", "06.31.0251", "02.00.25", "02.00.25.6211", "02.31.25.6211" })
+                Assert.NotEqual(0, DAL.GetLogPlanIdByKodikos(kodikos));
+            Assert.Equal(0, DAL.GetLogPlanIdByKodikos("02.00.0251"));
+        }
+
+        [Fact]
+        public void WithholdingDeletedStaysDeletedAfterTheNextSave()
+        {
+            using (FormDetailsKratParm f = new FormDetailsKratParm())
+            {
+                Open(f);
+                object[] kae = { "kratpOmada", "ΤΕΑ", "kratpKaeEispId", 1, "kratpKaeApodId", 2, "kratpLogaKratId", 3, "kratpPososto", 3.0 };
+                DataRow kept = NewRow(f, kae.Concat(new object[] { "kratpPerigrafi", "ΤΕΑΔΥ" }).ToArray());
+                DataRow gone = NewRow(f, kae.Concat(new object[] { "kratpPerigrafi", "ΤΠΔΥ" }).ToArray());
+                int keptId = Convert.ToInt32(kept["kratpId"]), goneId = Convert.ToInt32(gone["kratpId"]);
+                Screens.Save(f);
+
+                Select(f, gone);
+                Assert.True((bool)Screens.Call(f, "DoDeleteEntry"));
+                Screens.Save(f);
+                Assert.Empty(DAL.FetchData<DAL.DBKratParmRow>("kratpId=" + goneId));
+                Assert.Equal("ΤΕΑΔΥ", DAL.FetchData<DAL.DBKratParmRow>("kratpId=" + keptId)[0].Perigrafi);
+            }
+        }
+
+        [Fact]
+        public void LookupRowsAreOfferedInTheScreenThatReadsTheirCategory()
+        {
+            using (FormDetailsVariables f = new FormDetailsVariables())
+            {
+                Open(f);
+                Screens.Get<ComboBox>(f, "cbxCategory").SelectedItem = "KAT_EPAGGELMA";
+                NewRow(f, "genvTitle", "Ηλεκτρολόγος");
+                NewRow(f, "genvTitle", "Ξυλουργός");
+                Screens.Save(f);
+            }
+            using (FormDetailsSynalMast f = new FormDetailsSynalMast())
+            {
+                f.Show();
+                DataTable offered = (DataTable)Screens.Get<ComboBox>(f, "cbxEpaggelma").DataSource;
+                Assert.Single(offered.Select("genvTitle='Ηλεκτρολόγος'"));
+                Assert.Single(offered.Select("genvTitle='Ξυλουργός'"));
+            }
+        }
+
+        [Fact]
+        public void F1ShowsTheGeneralTheFormsAndTheLinesVariables()
+        {
+            using (FormDetailsLogMove f = new FormDetailsLogMove())
+            {
+                f.Show();
+                Screens.Get<TextBox>(f, "txtAitiologia").Text = "Αγορά γραφικής ύλης";
+                Screens.Call(f, "FormTemplateEntry_KeyDown", f, new KeyEventArgs(Keys.F1));
+                using (FormViewVariables view = Application.OpenForms.OfType<FormViewVariables>().Single())
+                {
+                    Func<string, IEnumerable<string>> names = grid => Screens.Get<DataGridView>(view, grid).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value as string);
+                    Assert.Contains("User.Username", names("gridGEN"));
+                    Assert.Contains("LogMove.Aitiologia", names("gridVAR"));
+                    ListBox lines = Screens.Get<ListBox>(view, "lbxLines");
+                    Assert.Contains("logmovedet", lines.Items.Cast<object>().Select(i => lines.GetItemText(i)));
+                }
+            }
+        }
+    }
+}
