@@ -72,7 +72,7 @@ namespace ObriTix.Tests
             s.LogaTameiaId = Account("38.27");
             DAL.SaveData(s);
             synal = s.Id;
-            DAL.DBKratParmRow k = new DAL.DBKratParmRow { Id = DAL.GetNextID("kratparm", "kratpId"), Perigrafi = "Φόρος εισοδήματος 4%", Pososto = 4, Omada = "ΦΕ", LogaKratId = Account("54.27") };
+            DAL.DBKratParmRow k = new DAL.DBKratParmRow { Id = DAL.GetNextID("kratparm", "kratpId"), Perigrafi = "Φόρος εισοδήματος 4%", Pososto = 4, Omada = "ΦΕ", KaeEispId = kae, KaeApodId = kae, LogaKratId = Account("54.27") };
             DAL.SaveData(k);
             krat = k.Id;
         }
