@@ -12,29 +12,22 @@ namespace ObriTix
     /// </summary>
     public partial class FormPrintReport : FormTemplate
     {
-        private string mOutputFile;
-
         public FormPrintReport(string aFileName, Hashtable aVar, Hashtable aLines)
             : base()
         {
             InitializeComponent();
-            mOutputFile = Path.Combine(Path.GetTempPath(), "ObriTix-" + Path.GetFileName(aFileName));
+            string outputFile = Path.Combine(Path.GetTempPath(), "ObriTix-" + Path.GetFileName(aFileName));
             Utilities.Lexer lexer = new Utilities.Lexer(aVar, aLines);
-            File.WriteAllText(mOutputFile, lexer.Parse(Path.Combine(Application.StartupPath, aFileName)), Encoding.UTF8);
+            File.WriteAllText(outputFile, lexer.Parse(Path.Combine(Application.StartupPath, aFileName)), Encoding.UTF8);
             lexer.Dispose();
-            txtFile.Text = mOutputFile;
+            txtFile.Text = outputFile;
             try
             {
-                wbReport.Navigate(new Uri(mOutputFile));
+                wbReport.Navigate(new Uri(outputFile));
             }
             catch
             {
             }
-        }
-
-        public string OutputFile
-        {
-            get { return mOutputFile; }
         }
 
         private void btnPrint_Click(object sender, EventArgs e)

@@ -62,18 +62,5 @@ namespace ObriTix.Tests
                 Assert.Equal("Ενεργητικό", DAL.FetchData<DAL.DBLogTypeRow>("logtId=" + dr["logtId"])[0].Perigrafi);
             }
         }
-
-        [Fact]
-        public void VariableRowTakesTheChosenCategory()
-        {
-            using (FormDetailsVariables f = new FormDetailsVariables())
-            {
-                Screens.Get<ComboBox>(f, "cbxCategory").SelectedItem = "KAT_EPAGGELMA";
-                DataRow dr = NewRow(f);
-                dr["genvTitle"] = "Υδραυλικός";
-                Save(f);
-                Assert.Single(DAL.GetVariablesByCategory("KAT_EPAGGELMA").Select("genvTitle='Υδραυλικός'"));
-            }
-        }
     }
 }

@@ -13,15 +13,6 @@ namespace ObriTix.Tests
             Database.SignIn();
         }
 
-        static void AddLine(DataTable dt, string idField, string table, params object[] nameValues)
-        {
-            DataRow dr = dt.NewRow();
-            dr[idField] = DAL.GetNextGridId(dt, table, idField);
-            for (int i = 0; i < nameValues.Length; i += 2)
-                dr[(string)nameValues[i]] = nameValues[i + 1];
-            dt.Rows.Add(dr);
-        }
-
         static int NewKae(string name)
         {
             DAL.DBKaeMastRow kae = new DAL.DBKaeMastRow { Id = DAL.GetNextID("kaemast", "kaemId"), Name = name, Perigrafi = "ΚΑΕ " + name, Flag = '1' };
@@ -48,8 +39,8 @@ namespace ObriTix.Tests
                 Screens.Get<TextBox>(form, "txtPerigrafi").Text = "Αναμόρφωση Μαρτίου";
                 Screens.Get<TextBox>(form, "txtApofasiDS").Text = "45/2026";
                 DataTable lines = (DataTable)Screens.Get<DataGridView>(form, "grid").DataSource;
-                AddLine(lines, "anamdId", "anamdet", "anamdKaeApoId", kae1, "anamdKaeProsId", kae2, "anamdKaePoso", 150.5);
-                AddLine(lines, "anamdId", "anamdet", "anamdKaeApoId", kae1, "anamdKaeProsId", kae3, "anamdKaePoso", 20.0);
+                Screens.AddLine(lines, "anamdId", "anamdet", "anamdKaeApoId", kae1, "anamdKaeProsId", kae2, "anamdKaePoso", 150.5);
+                Screens.AddLine(lines, "anamdId", "anamdet", "anamdKaeApoId", kae1, "anamdKaeProsId", kae3, "anamdKaePoso", 20.0);
                 id = Screens.Save(form);
             }
 
@@ -84,8 +75,8 @@ namespace ObriTix.Tests
                 Screens.Get<TextBox>(form, "txtAitiologia").Text = "Αγορά χαρτιού";
                 Screens.Get<TextBox>(form, "txtSyntomiAitiologia").Text = "Χαρτί";
                 DataTable lines = (DataTable)Screens.Get<DataGridView>(form, "grid").DataSource;
-                AddLine(lines, "logmdId", "logmovedet", "logmdLogaId", debit, "logmdPosoXreosi", 80.25, "logmdPosoPistosi", 0.0, "logmdAitiologia", "Χρέωση");
-                AddLine(lines, "logmdId", "logmovedet", "logmdLogaId", credit, "logmdPosoXreosi", 0.0, "logmdPosoPistosi", 80.25, "logmdAitiologia", "Πίστωση");
+                Screens.AddLine(lines, "logmdId", "logmovedet", "logmdLogaId", debit, "logmdPosoXreosi", 80.25, "logmdPosoPistosi", 0.0, "logmdAitiologia", "Χρέωση");
+                Screens.AddLine(lines, "logmdId", "logmovedet", "logmdLogaId", credit, "logmdPosoXreosi", 0.0, "logmdPosoPistosi", 80.25, "logmdAitiologia", "Πίστωση");
                 id = Screens.Save(form);
             }
 

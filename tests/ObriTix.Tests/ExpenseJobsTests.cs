@@ -77,15 +77,6 @@ namespace ObriTix.Tests
             krat = k.Id;
         }
 
-        static void AddLine(DataTable dt, string idField, string table, params object[] nameValues)
-        {
-            DataRow dr = dt.NewRow();
-            dr[idField] = DAL.GetNextGridId(dt, table, idField);
-            for (int i = 0; i < nameValues.Length; i += 2)
-                dr[(string)nameValues[i]] = nameValues[i + 1];
-            dt.Rows.Add(dr);
-        }
-
         static DataTable Ledger(string table, int id)
         {
             return DAL.FetchData(string.Format("select logpKodikos, logmdPosoXreosi, logmdPosoPistosi from logmovemast inner join logmovedet on logmdMastId = logmmId inner join logplan on logpId = logmdLogaId where logmmOnomaPinakaDL = '{0}' and logmmPinakasDLId = {1} order by logmdId", table, id));
@@ -119,7 +110,7 @@ namespace ObriTix.Tests
                 Screens.Get<ComboBox>(f, "cbxStatus").SelectedValue = approved;
                 Screens.Get<TextBox>(f, "txtHmerEgkrisis").Text = DateTime.Today.ToShortDateString();
                 DataTable lines = (DataTable)Screens.Get<DataGridView>(f, "grid").DataSource;
-                AddLine(lines, "eaddId", "eaddet", "eaddMastId", Screens.Get<TextBox>(f, "txtID").Text, "eaddKaeId", kae, "eaddKatigoriaId", katigoria, "eaddProelPistId", proel, "eaddPerigrafi", "Μισθοδοσία", "eaddPosoDap", 1500.0);
+                Screens.AddLine(lines, "eaddId", "eaddet", "eaddMastId", Screens.Get<TextBox>(f, "txtID").Text, "eaddKaeId", kae, "eaddKatigoriaId", katigoria, "eaddProelPistId", proel, "eaddPerigrafi", "Μισθοδοσία", "eaddPosoDap", 1500.0);
                 Assert.Contains("εκτός του εγκριθέν", Screens.Answering(DialogResult.OK, () => Assert.False((bool)Screens.Call(f, "DoValidateEntry"))).Single());
                 lines.Rows[0]["eaddPosoDap"] = 600.0;
                 id = Screens.Save(f);
@@ -149,7 +140,7 @@ namespace ObriTix.Tests
                 Screens.Get<ComboBox>(f, "cbxProm").SelectedValue = synal;
                 DataGridView grid = Screens.Get<DataGridView>(f, "grid");
                 grid.AllowUserToAddRows = false; // Mono's grid turns its new-row line into blank lines as the cells are edited
-                AddLine((DataTable)grid.DataSource, "billsdId", "billsdet", "billsdMastId", Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text), "billsdKaeId", kae, "billsdEadId", 1,
+                Screens.AddLine((DataTable)grid.DataSource, "billsdId", "billsdet", "billsdMastId", Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text), "billsdKaeId", kae, "billsdEadId", 1,
                     "billsdKatigoriaId", katigoria, "billsdProelPistId", proel, "billsdMMId", mm, "billsdPerigrafi", "Καρέκλες", "billsdPosotita", 3, "billsdTimiMM", 10.0, "billsdFpaId", fpa);
                 // choosing the VAT in its cell and leaving it computes the line; ending the edit totals the invoice
                 grid.CurrentCell = grid["billsdFpaId", 0];
@@ -191,7 +182,7 @@ namespace ObriTix.Tests
                 Screens.Get<ComboBox>(f, "cbxStatus").SelectedValue = pending;
                 Screens.Get<TextBox>(f, "txtAitiologia").Text = "Πληρωμή τιμολογίων";
                 Assert.Equal(186.0, Convert.ToDouble(((DataTable)Screens.Get<DataGridView>(f, "gridKae").DataSource).Rows[0]["poso"]), 6);
-                AddLine((DataTable)Screens.Get<DataGridView>(f, "gridKrat").DataSource, "xepkId", "xepkrat", "xepkMastId", Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text),
+                Screens.AddLine((DataTable)Screens.Get<DataGridView>(f, "gridKrat").DataSource, "xepkId", "xepkrat", "xepkMastId", Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text),
                     "xepkKratisiId", krat, "xepkPososto", 4.0, "xepkKatharoPoso", 186.0, "xepkPoso", 7.44);
                 id = Screens.Save(f);
             }

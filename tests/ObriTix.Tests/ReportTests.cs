@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Xunit;
 
 namespace ObriTix.Tests
@@ -21,7 +22,7 @@ namespace ObriTix.Tests
             {
                 string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, mReports["Έκθεση Ανάληψης Δαπάνης"]);
                 using (FormPrintReport report = new FormPrintReport(template, mVAR, mLINES))
-                    return File.ReadAllText(report.OutputFile);
+                    return File.ReadAllText(Screens.Get<TextBox>(report, "txtFile").Text);
             }
         }
 

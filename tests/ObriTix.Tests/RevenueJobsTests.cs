@@ -46,7 +46,7 @@ namespace ObriTix.Tests
                 f.Show();
                 DataTable dt = (DataTable)Screens.Get<DataGridView>(f, "grid").DataSource;
                 foreach (int kae in new[] { kaeA, kaeB })
-                    AddLine(dt, "promast", "promId", "promKaeId", kae, "promSxedio", "1", "promArxikoPoso", 1000.0);
+                    Screens.AddLine(dt, "promId", "promast", "promKaeId", kae, "promSxedio", "1", "promArxikoPoso", 1000.0);
                 Screens.Save(f);
             }
             foreach (string category in new[] { "KAT_PARAS_SEIRA", "KAT_TROPOS_PLIR" })
@@ -64,15 +64,6 @@ namespace ObriTix.Tests
             return syn.Id;
         }
 
-        static void AddLine(DataTable dt, string table, string idField, params object[] nameValues)
-        {
-            DataRow dr = dt.NewRow();
-            dr[idField] = DAL.GetNextGridId(dt, table, idField);
-            for (int i = 0; i < nameValues.Length; i += 2)
-                dr[(string)nameValues[i]] = nameValues[i + 1];
-            dt.Rows.Add(dr);
-        }
-
         static DataTable Ledger(string table, int id)
         {
             return DAL.FetchData(string.Format("select logpKodikos, logmdPosoXreosi, logmdPosoPistosi from logmovemast inner join logmovedet on logmdMastId = logmmId left join logplan on logpId = logmdLogaId where logmmOnomaPinakaDL = '{0}' and logmmPinakasDLId = {1} order by logmdId", table, id));
@@ -82,9 +73,10 @@ namespace ObriTix.Tests
         static string Printed()
         {
             FormPrintReport p = Application.OpenForms.OfType<FormPrintReport>().Last();
+            string page = Screens.Get<TextBox>(p, "txtFile").Text;
             p.Close();
-            Assert.True(File.Exists(p.OutputFile));
-            return Path.GetFileName(p.OutputFile);
+            Assert.True(File.Exists(page));
+            return Path.GetFileName(page);
         }
 
         [Fact]
@@ -118,7 +110,7 @@ namespace ObriTix.Tests
                 f.Show();
                 Screens.Get<TextBox>(f, "txtPerigrafi").Text = "Μεταφορά 0411 σε 0412";
                 DataTable dt = (DataTable)Screens.Get<DataGridView>(f, "grid").DataSource;
-                AddLine(dt, "anamdet", "anamdId", "anamdMastId", Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text), "anamdKaeApoId", kaeA, "anamdKaeProsId", kaeB, "anamdKaePoso", 300.0);
+                Screens.AddLine(dt, "anamdId", "anamdet", "anamdMastId", Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text), "anamdKaeApoId", kaeA, "anamdKaeProsId", kaeB, "anamdKaePoso", 300.0);
                 Screens.Save(f);
             }
             Assert.Equal(a - 300, DAL.KAESummary(0, kaeA.ToString()));
@@ -168,7 +160,7 @@ namespace ObriTix.Tests
                 Screens.Get<TextBox>(f, "txtPerigrafi").Text = "Τέλη 2026";
                 DataTable dt = (DataTable)Screens.Get<DataGridView>(f, "grid").DataSource;
                 foreach (int debtor in new[] { debtorA, debtorB })
-                    AddLine(dt, "bkatdet", "bkatdId", "bkatdMastId", Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text), "bkatdSynalId", debtor, "bkatdSxolio", "Τέλη " + debtor,
+                    Screens.AddLine(dt, "bkatdId", "bkatdet", "bkatdMastId", Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text), "bkatdSynalId", debtor, "bkatdSxolio", "Τέλη " + debtor,
                         "bkatdTelosId", 1, "bkatdKaeId", kaeA, "bkatdKatigoriaId", 1, "bkatdProelPistId", 1, "bkatdPoso", 50.0, "bkatdTameiakoPoso", 0.0);
                 Assert.Equal(new[] { "Η καταχώριση έγινε επιτυχώς." }, Screens.Answering(DialogResult.OK, () => Screens.Call(f, "btnSave_Click", null, EventArgs.Empty)).ToArray());
                 id = f.Id;
