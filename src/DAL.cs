@@ -1949,8 +1949,8 @@ namespace ObriTix
                     moveDetRow.Id = arD;
                     moveDetRow.MastId = moveMastDebit.Id;
                     moveDetRow.LogaId = synal.LogaPelatiId;
-                    moveDetRow.PosoXreosi = 0;
-                    moveDetRow.PosoPistosi = bkatd.Poso;
+                    moveDetRow.PosoXreosi = bkatd.Poso;
+                    moveDetRow.PosoPistosi = 0;
                     moveDetRow.Aitiologia = bkatd.Sxolio;
                     moveDetRow.SyntomiAitiologia = moveDetRow.Aitiologia;
                     itemListDebit.Add(moveDetRow);
@@ -1964,8 +1964,8 @@ namespace ObriTix
                     moveDetRow.Id = arD;
                     moveDetRow.MastId = moveMastDebit.Id;
                     moveDetRow.LogaId = Convert.ToInt32(drKae["kaemLogaLogiId"]);
-                    moveDetRow.PosoXreosi = bkatd.Poso;
-                    moveDetRow.PosoPistosi = 0;
+                    moveDetRow.PosoXreosi = 0;
+                    moveDetRow.PosoPistosi = bkatd.Poso;
                     moveDetRow.Aitiologia = bkatd.Sxolio;
                     moveDetRow.SyntomiAitiologia = moveDetRow.Aitiologia;
                     itemListDebit.Add(moveDetRow);
@@ -3654,7 +3654,7 @@ namespace ObriTix
                 List<DBXepKratRow> xepkratList = DAL.FetchData<DBXepKratRow>(string.Format("xepkMastId={0}", xepm.Id));
                 DBSynalMastRow synal = DAL.FetchData<DBSynalMastRow>(string.Format("synalmId={0}", xepm.SynalId))[0];
                 DataTable kaeParmList = DAL.GetKratParmList();
-                DataTable kaeDt = DAL.GetKAEList(0, true, DAL.KAEType.Eksoda);
+                DataTable kaeDt = DAL.GetKAEList(0, true, DAL.KAEType.All);
                 DataRow drKae = null;
                 List<DBLogMoveMastRow> itemListMast = new List<DBLogMoveMastRow>();
                 List<DBLogMoveDetRow> itemListDebit = new List<DBLogMoveDetRow>();
@@ -3846,74 +3846,70 @@ namespace ObriTix
                         {
                             throw new Exception(string.Format("Δεν έχει δηλωθεί ΚΑΕ για την Κατηγορία Κράτησης {0}", kratp.Perigrafi));
                         }
-                        foreach (DBXepKaeRow kae in xepkList)
+                        kaeMast = DAL.FetchData<DBKaeMastRow>(string.Format("kaemId={0}", kratp.KaeEispId))[0];
+                        strKae = kaeMast.Name.Replace('-', '.');
+                        bkatd = new DBBKatDetRow();
+                        bkatd.Id = BKatdCTR;
+                        bkatd.MastId = bkatm.Id;
+                        bkatd.SynalId = synal.Id;
+                        bkatd.Sxolio = moveMastCredit.Aitiologia;
+                        bkatd.TelosId = gvTelos.Id;
+                        bkatd.KaeId = kratp.KaeEispId;
+                        bkatd.Poso = kratRow.Poso;
+                        bkatd.TameiakoPoso = kratRow.KatharoPoso;
+                        bkatd.Prosfigi = '0';
+                        bkatd.KatigoriaId = kratp.KatigoriaId;
+                        bkatd.Eksoflithike = '1';
+                        bkatdList.Add(bkatd);
+                        BKatdCTR++;
+
+                        eispd = new DBEispDetRow();
+                        eispd.Id = EispdCTR;
+                        eispd.MastId = eispm.Id;
+                        eispd.BKatMastId = bkatm.Id;
+                        eispd.BKatDetailId = bkatd.Id;
+                        eispd.Poso = bkatd.Poso;
+                        eispd.Prosauksisi = bkatd.TameiakoPoso;
+                        eispd.KaeId = bkatd.KaeId;
+                        eispd.Aitiologia = bkatd.Sxolio;
+                        eispd.KatigoriaId = bkatd.KatigoriaId;
+                        eispd.TelosId = bkatd.TelosId;
+                        eispd.SynalId = synal.Id;
+                        eispd.SynolikoPoso = bkatd.Poso;
+                        eispdList.Add(eispd);
+                        EispdCTR++;
+
+                        dSynolo = dSynolo + eispd.SynolikoPoso;
+
+                        //credit
+                        moveDetRow = new DBLogMoveDetRow();
+                        moveDetRow.Id = arD;
+                        moveDetRow.MastId = moveMastCredit.Id;
+                        moveDetRow.LogaId = GetLogPlanIdByKodikos(string.Format("06.21.{0}", strKae));
+                        moveDetRow.PosoXreosi = kratRow.Poso;
+                        moveDetRow.PosoPistosi = 0;
+                        moveDetRow.Aitiologia = moveMastCredit.Aitiologia;
+                        moveDetRow.SyntomiAitiologia = moveDetRow.Aitiologia;
+                        itemListCredit.Add(moveDetRow);
+                        arD++;
+                        if (moveDetRow.LogaId == 0)
                         {
-                            kaeMast = DAL.FetchData<DBKaeMastRow>(string.Format("kaemId={0}", kae.KaeId))[0];
-                            strKae = kaeMast.Name.Replace('-', '.');
-                            bkatd = new DBBKatDetRow();
-                            bkatd.Id = BKatdCTR;
-                            bkatd.MastId = bkatm.Id;
-                            bkatd.SynalId = synal.Id;
-                            bkatd.Sxolio = moveMastCredit.Aitiologia;
-                            bkatd.TelosId = gvTelos.Id;
-                            bkatd.KaeId = kae.KaeId;
-                            bkatd.Poso = kratRow.Poso;
-                            bkatd.TameiakoPoso = kratRow.KatharoPoso;
-                            bkatd.Prosfigi = '0';
-                            bkatd.KatigoriaId = kae.KatigoriaId;
-                            bkatd.ProelPistId = kae.ProelPistId;
-                            bkatd.Eksoflithike = '1';
-                            bkatdList.Add(bkatd);
-                            BKatdCTR++;
+                            throw new Exception(string.Format("Ο Λογ.Λογιστικής 06.21.{0} δεν βρέθηκε", strKae));
+                        }
 
-                            eispd = new DBEispDetRow();
-                            eispd.Id = EispdCTR;
-                            eispd.MastId = eispm.Id;
-                            eispd.BKatMastId = bkatm.Id;
-                            eispd.BKatDetailId = bkatd.Id;
-                            eispd.Poso = bkatd.Poso;
-                            eispd.Prosauksisi = bkatd.TameiakoPoso;
-                            eispd.KaeId = bkatd.KaeId;
-                            eispd.Aitiologia = bkatd.Sxolio;
-                            eispd.KatigoriaId = bkatd.KatigoriaId;
-                            eispd.TelosId = bkatd.TelosId;
-                            eispd.SynalId = synal.Id;
-                            eispd.SynolikoPoso = bkatd.Poso;
-                            eispdList.Add(eispd);
-                            EispdCTR++;
-
-                            dSynolo = dSynolo + eispd.SynolikoPoso;
-
-                            //credit
-                            moveDetRow = new DBLogMoveDetRow();
-                            moveDetRow.Id = arD;
-                            moveDetRow.MastId = moveMastCredit.Id;
-                            moveDetRow.LogaId = GetLogPlanIdByKodikos(string.Format("06.21.{0}", strKae));
-                            moveDetRow.PosoXreosi = kratRow.Poso;
-                            moveDetRow.PosoPistosi = 0;
-                            moveDetRow.Aitiologia = moveMastCredit.Aitiologia;
-                            moveDetRow.SyntomiAitiologia = moveDetRow.Aitiologia;
-                            itemListCredit.Add(moveDetRow);
-                            arD++;
-                            if (moveDetRow.LogaId == 0)
-                            {
-                                throw new Exception(string.Format("Ο Λογ.Λογιστικής 06.21.{0} δεν βρέθηκε", strKae));
-                            }
-
-                            moveDetRow = new DBLogMoveDetRow();
-                            moveDetRow.Id = arD;
-                            moveDetRow.MastId = moveMastCredit.Id;
-                            moveDetRow.LogaId = GetLogPlanIdByKodikos(string.Format("06.31.{0}", strKae));
-                            moveDetRow.PosoXreosi = 0;
-                            moveDetRow.PosoPistosi = kratRow.Poso;
-                            moveDetRow.Aitiologia = moveMastCredit.Aitiologia;
-                            moveDetRow.SyntomiAitiologia = moveDetRow.Aitiologia;
-                            itemListCredit.Add(moveDetRow);
-                            arD++;
-                            if (moveDetRow.LogaId == 0)
-                            {
-                                throw new Exception(string.Format("Ο Λογ.Λογιστικής 06.31.{0} δεν βρέθηκε", strKae));
-                            }
+                        moveDetRow = new DBLogMoveDetRow();
+                        moveDetRow.Id = arD;
+                        moveDetRow.MastId = moveMastCredit.Id;
+                        moveDetRow.LogaId = GetLogPlanIdByKodikos(string.Format("06.31.{0}", strKae));
+                        moveDetRow.PosoXreosi = 0;
+                        moveDetRow.PosoPistosi = kratRow.Poso;
+                        moveDetRow.Aitiologia = moveMastCredit.Aitiologia;
+                        moveDetRow.SyntomiAitiologia = moveDetRow.Aitiologia;
+                        itemListCredit.Add(moveDetRow);
+                        arD++;
+                        if (moveDetRow.LogaId == 0)
+                        {
+                            throw new Exception(string.Format("Ο Λογ.Λογιστικής 06.31.{0} δεν βρέθηκε", strKae));
                         }
                         //debit
                         moveDetRow = new DBLogMoveDetRow();

@@ -49,7 +49,11 @@ namespace ObriTix
             DataTable dt = grid.DataSource as DataTable;
 
             if (DAL.SaveKAEList(dt))
+            {
+                // The saved rows are no longer new, so a later delete removes them from the database.
+                dt.AcceptChanges();
                 return Utilities.SaveStatus.Success;
+            }
                 
             return Utilities.SaveStatus.Failure;
         }
@@ -81,7 +85,12 @@ namespace ObriTix
                 return false;
             }
 
-            return DAL.DeleteEntryById("kaemast", "kaemId", id);
+            if (!DAL.DeleteEntryById("kaemast", "kaemId", id))
+                return false;
+
+            // The grid is reloaded, so it shows what is actually stored.
+            grid.DataSource = DAL.FetchDataTable<DAL.DBKaeMastRow>("", "kaemFlag, kaemName");
+            return true;
         }
 
         protected override bool DoValidateEntry()

@@ -251,7 +251,7 @@ namespace ObriTix
 
                     txtPosoPlir.Text = string.Format("{0:N}", total);
                     txtPosoKratisis.Text = string.Format("{0:N}", kratiseis);
-                    txtTelikoPoso.Text = string.Format("{0:N}", total + kratiseis);
+                    txtTelikoPoso.Text = string.Format("{0:N}", total - kratiseis);
                 }
                 else
                 {

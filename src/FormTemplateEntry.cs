@@ -144,7 +144,7 @@ namespace ObriTix
                 }
 
                 DoNewEntry(false, false, true);
-                MessageBox.Show("Η διαγραφή της εγγραφής ολοκληρώθηκεs");
+                MessageBox.Show("Η διαγραφή της εγγραφής ολοκληρώθηκε");
             }
         }
 

@@ -11,7 +11,7 @@ namespace ObriTix.Tests
     /// <summary>The expense jobs (issue 8): commitment, supplier invoice, payment order and payment, each through its screen's own code.</summary>
     public class ExpenseJobsTests
     {
-        static int kae, synal, approved, pending, katigoria, proel, mm, fpa, eidos, seira, tropos, krat;
+        static int kae, revenueKae, synal, approved, pending, katigoria, proel, mm, fpa, eidos, seira, tropos, krat;
 
         public ExpenseJobsTests()
         {
@@ -33,7 +33,7 @@ namespace ObriTix.Tests
             return a.Id;
         }
 
-        /// <summary>The lookups, accounts, expense KAE (its 02.xx accounts made by the KAE screen), approved budget, supplier and withholding the jobs need.</summary>
+        /// <summary>The lookups, accounts, an expense KAE and the withholding's revenue KAE (their 02.xx and 06.xx accounts made by the KAE screen), approved budget, supplier and withholding the jobs need.</summary>
         static void BaseData()
         {
             if (kae != 0)
@@ -58,21 +58,24 @@ namespace ObriTix.Tests
                 r["kaemPerigrafi"] = "Αμοιβές συνεργατών";
                 r["kaemFlag"] = "1";
                 r["kaemLogaLogiId"] = Account("64.27");
+                Screens.Call(f, "DoNewEntry", false, true, false);
+                DataRow revenue = dt.Rows[dt.Rows.Count - 1];
+                revenue["kaemName"] = "99-4127";
+                revenue["kaemPerigrafi"] = "Κρατήσεις υπέρ τρίτων";
+                revenue["kaemLogaLogiId"] = Account("73.27");
                 Screens.Save(f);
                 kae = Convert.ToInt32(r["kaemId"]);
+                revenueKae = Convert.ToInt32(revenue["kaemId"]);
             }
-            // a withholding is posted on the 06.xx accounts of the order's KAE code
-            Account("06.10.27.6117");
-            Account("06.21.27.6117");
-            Account("06.31.27.6117");
-            DAL.SaveData(new DAL.DBProMastRow { Id = DAL.GetNextID("promast", "promId"), KaeId = kae, HmerSyntaxis = DateTime.Today, ArxikoPoso = 1000, EgkrisiPoso = 1000, Sxedio = '1', Kinisi = '1' });
+            foreach (int budgeted in new[] { kae, revenueKae })
+                DAL.SaveData(new DAL.DBProMastRow { Id = DAL.GetNextID("promast", "promId"), KaeId = budgeted, HmerSyntaxis = DateTime.Today, ArxikoPoso = 1000, EgkrisiPoso = 1000, Sxedio = '1', Kinisi = '1' });
             DAL.DBSynalMastRow s = new DAL.DBSynalMastRow { Id = DAL.GetNextID("synalmast", "synalmId"), Epitheto = "Ξυλουργός", Onoma = "Νίκος", Afm = "094014201", EpaggelmaId = Var("KAT_EPAGGELMA", "Έμπορος", "1") };
             s.LogaPelatiId = Account("30.27");
             s.LogaPromId = Account("50.27");
             s.LogaTameiaId = Account("38.27");
             DAL.SaveData(s);
             synal = s.Id;
-            DAL.DBKratParmRow k = new DAL.DBKratParmRow { Id = DAL.GetNextID("kratparm", "kratpId"), Perigrafi = "Φόρος εισοδήματος 4%", Pososto = 4, Omada = "ΦΕ", KaeEispId = kae, KaeApodId = kae, LogaKratId = Account("54.27") };
+            DAL.DBKratParmRow k = new DAL.DBKratParmRow { Id = DAL.GetNextID("kratparm", "kratpId"), Perigrafi = "Φόρος εισοδήματος 4%", Pososto = 4, Omada = "ΦΕ", KaeEispId = revenueKae, KaeApodId = kae, KatigoriaId = katigoria, LogaKratId = Account("54.27") };
             DAL.SaveData(k);
             krat = k.Id;
         }
@@ -215,7 +218,9 @@ namespace ObriTix.Tests
             DAL.DBXepMastRow xep = new DAL.DBXepMastRow { Id = DAL.GetNextID("xepmast", "xepmId"), HmerEkdosis = DateTime.Today, HmerApostolisES = DBNull.Value, SynalId = synal, StatusId = pending, Aitiologia = "Εντολή" };
             DAL.SaveData(xep);
             DAL.SaveData(new DAL.DBXepBillsRow { Id = DAL.GetNextID("xepbills", "xepbId"), MastId = xep.Id, ParastId = bill, KatharoPoso = 200, MiktoPoso = 248 });
-            DAL.SaveData(new DAL.DBXepKaeRow { Id = DAL.GetNextID("xepkae", "xepkId"), MastId = xep.Id, KaeId = kae, KatigoriaId = katigoria, ProelPistId = proel, SynolikoPoso = 248 });
+            // two KAE lines: the withholding is still posted once
+            foreach (double poso in new[] { 148.0, 100.0 })
+                DAL.SaveData(new DAL.DBXepKaeRow { Id = DAL.GetNextID("xepkae", "xepkId"), MastId = xep.Id, KaeId = kae, KatigoriaId = katigoria, ProelPistId = proel, SynolikoPoso = poso });
             DAL.SaveData(new DAL.DBXepKratRow { Id = DAL.GetNextID("xepkrat", "xepkId"), MastId = xep.Id, KratisiId = krat, Pososto = 4, KatharoPoso = 248, Poso = 9.92 });
             int id;
             using (FormDetailsXepApodiksiPliromis f = new FormDetailsXepApodiksiPliromis())
@@ -225,14 +230,16 @@ namespace ObriTix.Tests
                 Screens.Get<ComboBox>(f, "cbxTroposPlir").SelectedValue = tropos;
                 Screens.Get<TextBox>(f, "txtSxolia").Text = "Εξόφληση";
                 Assert.Equal(string.Format("{0:N}", 9.92), Screens.Get<TextBox>(f, "txtPosoKratisis").Text);
+                Assert.Equal(string.Format("{0:N}", 238.08), Screens.Get<TextBox>(f, "txtTelikoPoso").Text);
                 id = Screens.Save(f);
             }
             Printed("ReportApodiksiPliromis.htm", start);
             Assert.Equal(248.0, DAL.FetchData<DAL.DBPayXepRow>("payxId=" + id)[0].Poso);
             DataTable ledger = Ledger("payxep", id);
-            Assert.Equal(new[] { "02.30.27.6117", "02.31.27.6117", "50.27", "38.27", "06.21.27.6117", "06.31.27.6117", "54.27", "38.27" }, ledger.Rows.Cast<DataRow>().Select(r => (string)r["logpKodikos"]));
-            DataTable bkat = DAL.FetchData("select bkatdKaeId, bkatdPoso from bkatmast inner join bkatdet on bkatdMastId = bkatmId where bkatmPerigrafi = 'Κρατήσεις Εξόφλησης ΧΕΠ Νο " + xep.Id + "'");
-            Assert.Equal(new object[] { kae, 9.92 }, bkat.Rows.Cast<DataRow>().Single().ItemArray);
+            Assert.Equal(new[] { "02.30.27.6117", "02.31.27.6117", "02.30.27.6117", "02.31.27.6117", "50.27", "38.27", "06.21.99.4127", "06.31.99.4127", "54.27", "38.27" }, ledger.Rows.Cast<DataRow>().Select(r => (string)r["logpKodikos"]));
+            Assert.Equal(new object[] { "06.31.99.4127", 0.0, 9.92 }, ledger.Rows[7].ItemArray);
+            DataTable bkat = DAL.FetchData("select bkatdKaeId, bkatdKatigoriaId, bkatdPoso from bkatmast inner join bkatdet on bkatdMastId = bkatmId where bkatmPerigrafi = 'Κρατήσεις Εξόφλησης ΧΕΠ Νο " + xep.Id + "'");
+            Assert.Equal(new object[] { revenueKae, katigoria, 9.92 }, bkat.Rows.Cast<DataRow>().Single().ItemArray);
             Assert.Single(DAL.FetchData("select eispmId from eispmast where eispmBKatMastId in (select bkatmId from bkatmast where bkatmPerigrafi = 'Κρατήσεις Εξόφλησης ΧΕΠ Νο " + xep.Id + "')").Rows);
         }
     }

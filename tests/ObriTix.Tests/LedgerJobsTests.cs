@@ -154,14 +154,22 @@ namespace ObriTix.Tests
         }
 
         [Fact]
-        public void KaeSaveOpensTheRevenueAndExpenseAccountsWithTheirGroups()
+        public void KaeSaveOpensTheRevenueAndExpenseAccountsWithTheirGroupsAndASavedKaeCanBeDeleted()
         {
             using (FormDetailsKaeMast f = new FormDetailsKaeMast())
             {
                 Open(f);
                 NewRow(f, "kaemName", "0251", "kaemPerigrafi", "Τέλη καθαριότητας");
                 NewRow(f, "kaemName", "25-6211", "kaemPerigrafi", "Αμοιβές", "kaemFlag", '1');
+                DataRow gone = NewRow(f, "kaemName", "0252", "kaemPerigrafi", "Τέλη ύδρευσης");
+                int goneId = Convert.ToInt32(gone["kaemId"]);
                 Screens.Save(f);
+
+                Select(f, gone);
+                List<string> shown = Screens.Answering(DialogResult.Yes, () => Screens.Call(f, "btnDelete_Click", null, EventArgs.Empty));
+                Assert.Equal("Η διαγραφή της εγγραφής ολοκληρώθηκε", shown.Last());
+                Assert.Empty(DAL.FetchData<DAL.DBKaeMastRow>("kaemId=" + goneId));
+                Assert.Empty(Table(f).Select("kaemId=" + goneId));
             }
             DAL.DBLogPlanRow revenue = DAL.FetchData<DAL.DBLogPlanRow>("logpKodikos='06.00.0251'")[0];
             Assert.Equal('1', revenue.Kinitai);

@@ -165,7 +165,11 @@ namespace ObriTix.Tests
                 Assert.Equal(new[] { "Η καταχώριση έγινε επιτυχώς." }, Screens.Answering(DialogResult.OK, () => Screens.Call(f, "btnSave_Click", null, EventArgs.Empty)).ToArray());
                 id = f.Id;
             }
-            Assert.Equal(8, Ledger("bkatmast", id).Rows.Count);
+            DataTable ledger = Ledger("bkatmast", id);
+            Assert.Equal(8, ledger.Rows.Count);
+            // certifying debits each debtor and credits the KAE's revenue account
+            Assert.Equal(new[] { 50.0, 50.0 }, ledger.Select("logpKodikos='30.00'").Select(r => Convert.ToDouble(r["logmdPosoXreosi"])));
+            Assert.Equal(new[] { 50.0, 50.0 }, ledger.Select("logpKodikos='73.00'").Select(r => Convert.ToDouble(r["logmdPosoPistosi"])));
             using (FormDetailsBebKat f = new FormDetailsBebKat(id))
             {
                 f.Show();
