@@ -3795,19 +3795,19 @@ namespace ObriTix
                     eispm.SeiraParastId = gvSeira.Id;
                     eispm.SynalId = synal.Id;
                     eispm.TroposPlirId = payx.TroposPlirId;
-                    mVAR.Add("Grammatio.Id", eispm.Id);
-                    mVAR.Add("Grammatio.Eispraksas.Value", eispm.TameiasId);
-                    mVAR.Add("Grammatio.Eispraksas.Display", eispm.OnomaTameia);
-                    mVAR.Add("Grammatio.HmerEispraksis", Convert.ToDateTime(eispm.HmerEispraksis).ToShortDateString());
-                    mVAR.Add("Grammatio.SeiraParast.Display", gvSeira.Title);
-                    mVAR.Add("Grammatio.SeiraParast.Value", gvSeira.Id);
-                    mVAR.Add("Grammatio.TroposPlir.Display", gvTropPlir.Title);
-                    mVAR.Add("Grammatio.TroposPlir.Value", gvTropPlir.Id);
-                    mVAR.Add("Grammatio.Synal.Fullname", string.Format("{0} {1} / {2}", synal.Epitheto, synal.Onoma, synal.Patronymo));
-                    mVAR.Add("Grammatio.Synal.Afm", synal.Afm);
-                    mVAR.Add("Grammatio.Synal.Doy", synal.Doy);
-                    mVAR.Add("Grammatio.Synal.Epagglema.Display", gvEpagglema.Title);
-                    mVAR.Add("Grammatio.Synal.Epagglema.Value", gvEpagglema.Id);
+                    mVAR["Grammatio.Id"] = eispm.Id;
+                    mVAR["Grammatio.Eispraksas.Value"] = eispm.TameiasId;
+                    mVAR["Grammatio.Eispraksas.Display"] = eispm.OnomaTameia;
+                    mVAR["Grammatio.HmerEispraksis"] = Convert.ToDateTime(eispm.HmerEispraksis).ToShortDateString();
+                    mVAR["Grammatio.SeiraParast.Display"] = gvSeira.Title;
+                    mVAR["Grammatio.SeiraParast.Value"] = gvSeira.Id;
+                    mVAR["Grammatio.TroposPlir.Display"] = gvTropPlir.Title;
+                    mVAR["Grammatio.TroposPlir.Value"] = gvTropPlir.Id;
+                    mVAR["Grammatio.Synal.Fullname"] = string.Format("{0} {1} / {2}", synal.Epitheto, synal.Onoma, synal.Patronymo);
+                    mVAR["Grammatio.Synal.Afm"] = synal.Afm;
+                    mVAR["Grammatio.Synal.Doy"] = synal.Doy;
+                    mVAR["Grammatio.Synal.Epagglema.Display"] = gvEpagglema.Title;
+                    mVAR["Grammatio.Synal.Epagglema.Value"] = gvEpagglema.Id;
 
                     double dSynolo = 0;
 
@@ -3942,8 +3942,8 @@ namespace ObriTix
                             throw new Exception("Ο Λογ.Λογιστικής Ταμείου (Κράτηση) δεν βρέθηκε");
                         }
                     }
-                    mVAR.Add("Grammatio.Synolo", dSynolo);
-                    mVAR.Add("Grammatio.Olografos", Utilities.Olografos(dSynolo.ToString()));
+                    mVAR["Grammatio.Synolo"] = dSynolo;
+                    mVAR["Grammatio.Olografos"] = Utilities.Olografos(dSynolo.ToString());
                     if (!DAL.SaveBebaiotikoKatalogo(bkatm, bkatdList, kaeDt, ref arM, ref arD, true))
                     {
                         return false;

@@ -93,6 +93,7 @@ namespace ObriTix
 
         private void btnNew_Click(object sender, EventArgs e)
         {
+            mId = 0;
             SetControlPermissions(0);
             btnDelete.Enabled = false; // by default the delete must be allways disabled for new entries
 

@@ -214,15 +214,19 @@ namespace ObriTix.Tests
         public void PaymentOfAnOrderWritesItsLedgerWithholdingListAndReceipt()
         {
             DateTime start = DateTime.Now;
-            int bill = Invoice(200);
-            DAL.DBXepMastRow xep = new DAL.DBXepMastRow { Id = DAL.GetNextID("xepmast", "xepmId"), HmerEkdosis = DateTime.Today, HmerApostolisES = DBNull.Value, SynalId = synal, StatusId = pending, Aitiologia = "Εντολή" };
-            DAL.SaveData(xep);
-            DAL.SaveData(new DAL.DBXepBillsRow { Id = DAL.GetNextID("xepbills", "xepbId"), MastId = xep.Id, ParastId = bill, KatharoPoso = 200, MiktoPoso = 248 });
-            // two KAE lines: the withholding is still posted once
-            foreach (double poso in new[] { 148.0, 100.0 })
-                DAL.SaveData(new DAL.DBXepKaeRow { Id = DAL.GetNextID("xepkae", "xepkId"), MastId = xep.Id, KaeId = kae, KatigoriaId = katigoria, ProelPistId = proel, SynolikoPoso = poso });
-            DAL.SaveData(new DAL.DBXepKratRow { Id = DAL.GetNextID("xepkrat", "xepkId"), MastId = xep.Id, KratisiId = krat, Pososto = 4, KatharoPoso = 248, Poso = 9.92 });
-            int id;
+            DAL.DBXepMastRow xep = null, next = null;
+            foreach (int bill in new[] { Invoice(200), Invoice(200) })
+            {
+                next = xep;
+                xep = new DAL.DBXepMastRow { Id = DAL.GetNextID("xepmast", "xepmId"), HmerEkdosis = DateTime.Today, HmerApostolisES = DBNull.Value, SynalId = synal, StatusId = pending, Aitiologia = "Εντολή" };
+                DAL.SaveData(xep);
+                DAL.SaveData(new DAL.DBXepBillsRow { Id = DAL.GetNextID("xepbills", "xepbId"), MastId = xep.Id, ParastId = bill, KatharoPoso = 200, MiktoPoso = 248 });
+                // two KAE lines: the withholding is still posted once
+                foreach (double poso in new[] { 148.0, 100.0 })
+                    DAL.SaveData(new DAL.DBXepKaeRow { Id = DAL.GetNextID("xepkae", "xepkId"), MastId = xep.Id, KaeId = kae, KatigoriaId = katigoria, ProelPistId = proel, SynolikoPoso = poso });
+                DAL.SaveData(new DAL.DBXepKratRow { Id = DAL.GetNextID("xepkrat", "xepkId"), MastId = xep.Id, KratisiId = krat, Pososto = 4, KatharoPoso = 248, Poso = 9.92 });
+            }
+            int id, second;
             using (FormDetailsXepApodiksiPliromis f = new FormDetailsXepApodiksiPliromis())
             {
                 f.Show();
@@ -231,9 +235,18 @@ namespace ObriTix.Tests
                 Screens.Get<TextBox>(f, "txtSxolia").Text = "Εξόφληση";
                 Assert.Equal(string.Format("{0:N}", 9.92), Screens.Get<TextBox>(f, "txtPosoKratisis").Text);
                 Assert.Equal(string.Format("{0:N}", 238.08), Screens.Get<TextBox>(f, "txtTelikoPoso").Text);
-                id = Screens.Save(f);
+                Assert.Equal(new[] { "Η καταχώριση έγινε επιτυχώς." }, Screens.Answering(DialogResult.OK, () => Screens.Call(f, "btnSave_Click", null, EventArgs.Empty)).ToArray());
+                id = f.Id;
+                // Νέα Εγγραφή in the same window: a second unpaid order is paid as a new entry
+                Screens.Call(f, "btnNew_Click", null, EventArgs.Empty);
+                Screens.Get<ComboBox>(f, "cbxExoflithenXEP").SelectedValue = next.Id;
+                Screens.Get<ComboBox>(f, "cbxTroposPlir").SelectedValue = tropos;
+                Screens.Get<TextBox>(f, "txtSxolia").Text = "Εξόφληση";
+                second = Screens.Save(f);
             }
             Printed("ReportApodiksiPliromis.htm", start);
+            Assert.Equal(next.Id, DAL.FetchData<DAL.DBPayXepRow>("payxId=" + second)[0].XepId);
+            Assert.Equal(10, Ledger("payxep", second).Rows.Count);
             Assert.Equal(248.0, DAL.FetchData<DAL.DBPayXepRow>("payxId=" + id)[0].Poso);
             DataTable ledger = Ledger("payxep", id);
             Assert.Equal(new[] { "02.30.27.6117", "02.31.27.6117", "02.30.27.6117", "02.31.27.6117", "50.27", "38.27", "06.21.99.4127", "06.31.99.4127", "54.27", "38.27" }, ledger.Rows.Cast<DataRow>().Select(r => (string)r["logpKodikos"]));
