@@ -13,6 +13,8 @@ if [ -z "$cluster" ]; then
   pg_createcluster 15 main >/dev/null
   cluster="15 main"
 fi
+# a server that ended with its machine leaves its socket's lock file, naming a pid another process may hold now
+if pg_lsclusters -h | awk 'NR==1 {exit $4 != "down"}'; then rm -f /var/run/postgresql/.s.PGSQL.*; fi
 pg_ctlcluster $cluster start 2>/dev/null || true
 psql_admin() { su postgres -c "psql -X -q -v ON_ERROR_STOP=1 $*"; }
 for i in $(seq 30); do su postgres -c "psql -X -qAtc 'select 1'" >/dev/null 2>&1 && break; sleep 1; done
