@@ -44,7 +44,7 @@ namespace ObriTix
 			this.AddSQLToList("Α/Α", "select * from billsmast inner join synalmast on billsmSynalId=synalmId where cast(billsmId as VARCHAR2(20)) like '{0}%' order by billsmId");
 			this.AddSQLToList("Ημ/νία Έκδοσης", "select * from billsmast inner join synalmast on billsmSynalId=synalmId where billsmHmerEkdosis = '{0}' order by billsmHmerEkdosis");
 			this.AddSQLToList("Ημ/νία Καταχώρησης", "select * from billsmast inner join synalmast on billsmSynalId=synalmId where billsmHmerKataxorisis = '{0}' order by billsmHmerKataxorisis");
-			this.AddSQLToList("Συναλλασόμενος", "select * from billsmast inner join synalmast on billsmSynalId=synalmId where lower(concat(synalmEpitheto || ' ', synalmOnoma || ' /' || synalmPatronymo)) like '%{0}%' order by lower(concat(synalmEpitheto || ' ', synalmOnoma || ' /' || synalmPatronymo))");
+			this.AddSQLToList("Συναλλασόμενος", "select * from billsmast inner join synalmast on billsmSynalId=synalmId where lower(concat(synalmEpitheto || ' ', synalmOnoma || ' /' || synalmPatronymo)) like lower('%{0}%') order by lower(concat(synalmEpitheto || ' ', synalmOnoma || ' /' || synalmPatronymo))");
 		}
 
 		protected override bool DeleteEntry(int aId)

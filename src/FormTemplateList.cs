@@ -118,7 +118,7 @@ namespace ObriTix
             DialogResult res = MessageBox.Show("Είστε σιγουρος πως επιθυμήτε να διαγράψετε την παρούσα εγγραφή;", "Διαγραφή Εγγραφής", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
             if (res == DialogResult.Yes && grid.CurrentRow != null)
             {
-                DataRow frmRow = (grid.DataSource as DataTable).Rows[grid.CurrentRow.Index];
+                DataRow frmRow = ((DataRowView)grid.CurrentRow.DataBoundItem).Row;
                 DeleteEntry(GetCurrentRowId(frmRow));
                 FillDataGrid();
             }
@@ -133,7 +133,7 @@ namespace ObriTix
         {
             if (grid.CurrentRow != null)
             {
-                DataRow row = (grid.DataSource as DataTable).Rows[grid.CurrentRow.Index];
+                DataRow row = ((DataRowView)grid.CurrentRow.DataBoundItem).Row;
                 ShowForm(mFormType, GetCurrentRowId(row));
             }
         }

@@ -48,6 +48,56 @@ namespace ObriTix.Tests
         }
 
         [Fact]
+        public void BillFoundBySupplierNameAsTyped()
+        {
+            DAL.DBSynalMastRow syn = SaveSynal("Τιμολογητής");
+            DAL.DBBillsMastRow bill = new DAL.DBBillsMastRow { Id = DAL.GetNextID("billsmast", "billsmId"), HmerEkdosis = new DateTime(2026, 3, 2), HmerKataxorisis = new DateTime(2026, 3, 2), SynalId = syn.Id, AAParast = 7 };
+            DAL.SaveData(bill);
+            using (FormListBillsMast f = new FormListBillsMast())
+            {
+                DataGridView grid = Search(f, "Συναλλασόμενος", syn.Epitheto);
+                Assert.Equal(bill.Id, Convert.ToInt32(grid.Rows.Cast<DataGridViewRow>().Single().Cells["billsmId"].Value));
+            }
+        }
+
+        /// <summary>Two suppliers listed by name, the grid sorted the other way round and its first row chosen.</summary>
+        static int SortedFirst(FormListSynalMast f, out int other)
+        {
+            string name = "Ταξινόμηση" + SaveSynal("Ταξινόμηση").Id;
+            SaveSynal(name);
+            DataGridView grid = Search(f, "Ονοματεπώνυμο", name);
+            // Sorted in the grid's view, as a header click sorts it (Mono's grid.Sort misses the column, whose name differs in case).
+            ((System.Data.DataTable)grid.DataSource).DefaultView.Sort = "Onomateponymo DESC";
+            grid.CurrentCell = grid.Rows[0].Cells["synalmId"];
+            other = Convert.ToInt32(grid.Rows[1].Cells["synalmId"].Value);
+            return Convert.ToInt32(grid.Rows[0].Cells["synalmId"].Value);
+        }
+
+        [Fact]
+        public void SortedListOpensTheChosenRow()
+        {
+            using (FormListSynalMast f = new FormListSynalMast())
+            {
+                int other, chosen = SortedFirst(f, out other);
+                Screens.Call(f, "grid_DoubleClick", null, EventArgs.Empty);
+                using (FormDetailsSynalMast opened = Application.OpenForms.OfType<FormDetailsSynalMast>().Single())
+                    Assert.Equal(chosen, opened.Id);
+            }
+        }
+
+        [Fact]
+        public void SortedListDeletesTheChosenRow()
+        {
+            using (FormListSynalMast f = new FormListSynalMast())
+            {
+                int other, chosen = SortedFirst(f, out other);
+                Screens.Answering(DialogResult.Yes, () => Screens.Call(f, "btnDelete_Click", null, EventArgs.Empty));
+                Assert.Null(DAL.GetSynalById(chosen));
+                Assert.NotNull(DAL.GetSynalById(other));
+            }
+        }
+
+        [Fact]
         public void XepApodiksiPliromisListed()
         {
             DAL.DBSynalMastRow syn = SaveSynal("Προμηθευτής");
