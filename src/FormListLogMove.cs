@@ -48,7 +48,7 @@ namespace ObriTix
 		{
 			AddSQLToList("Α/Α", "select * from logmovemast where cast(logmmId as VARCHAR2(20)) like '{0}%' order by logmmId");
 			AddSQLToList("Ημ/νία Καταχώρησης", "select * from logmovemast where logmmHmerKataxorisis = '{0}' order by logmmHmerKataxorisis");
-			AddSQLToList("Είδος Παραστατικού", "select * from logmovemast where logmmEidosParastId = (select logmtId from logmType where lower(logmtParastKodikos) like lower('{0}%'))");
+			AddSQLToList("Είδος Παραστατικού", "select * from logmovemast where logmmEidosParastId in (select logmtId from logmType where lower(logmtParastKodikos) like lower('{0}%'))");
 			AddSQLToList("Αιτιολογία", "select * from logmovemast where logmmAitiologia like '{0}%' order by logmmAitiologia");
 			AddSQLToList("Σύντομη Αιτιολογία", "select * from logmovemast where logmmSyntomiAitiologia like '{0}%' order by logmmSyntomiAitiologia");
 		}

@@ -85,9 +85,8 @@ namespace ObriTix
             foreach (DictionaryEntry de in aTable)
             {
 
-                // Only values whose exact type is DateTime are shortened to a date; a null value
-                // would throw at GetType before this check.
-                if (de.Value.GetType() == typeof(DateTime))
+                // Only DateTime values are shortened to a date; a null value shows empty.
+                if (de.Value is DateTime)
                 {
                     try
                     {
@@ -100,7 +99,7 @@ namespace ObriTix
                     }
                 }
                 else
-                    item = de.Value.ToString();
+                    item = Convert.ToString(de.Value);
                 // Rows go in as key then value, which must match the two columns defined in the
                 // designer.
                 aGrid.Rows.Add(de.Key.ToString(), item);

@@ -154,6 +154,31 @@ namespace ObriTix.Tests
         }
 
         [Fact]
+        public void JournalEntriesFoundByADocumentTypePrefixOfSeveralTypes()
+        {
+            int[] entries = new int[3];
+            string[] codes = { "ΣΧ1", "ΣΧ2", "ΑΛΛ" };
+            for (int i = 0; i < 3; i++)
+            {
+                DAL.DBLogmTypeRow type = new DAL.DBLogmTypeRow { Id = DAL.GetNextID("logmtype", "logmtId"), ParastKodikos = codes[i], ParastPerigrafi = "Σχέδιο " + codes[i] };
+                DAL.SaveData(type);
+                DAL.DBLogMoveMastRow entry = new DAL.DBLogMoveMastRow { Id = DAL.GetNextID("logmovemast", "logmmId"), HmerKataxorisis = new DateTime(2026, 2, 3), EidosParastId = type.Id, Aitiologia = "Άρθρο " + codes[i] };
+                DAL.SaveData(entry);
+                entries[i] = entry.Id;
+            }
+            using (FormListLogMove list = new FormListLogMove())
+            {
+                list.Show();
+                Screens.Get<ComboBox>(list, "cbxSearchBy").SelectedItem = "Είδος Παραστατικού";
+                Screens.Get<TextBox>(list, "txtSearch").Text = "σχ";
+                IEnumerable<int> found = Table(list).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["logmmId"]));
+                Assert.Contains(entries[0], found);
+                Assert.Contains(entries[1], found);
+                Assert.DoesNotContain(entries[2], found);
+            }
+        }
+
+        [Fact]
         public void KaeSaveOpensTheRevenueAndExpenseAccountsWithTheirGroupsAndASavedKaeCanBeDeleted()
         {
             using (FormDetailsKaeMast f = new FormDetailsKaeMast())
@@ -235,6 +260,18 @@ namespace ObriTix.Tests
                     ListBox lines = Screens.Get<ListBox>(view, "lbxLines");
                     Assert.Contains("logmovedet", lines.Items.Cast<object>().Select(i => lines.GetItemText(i)));
                 }
+            }
+        }
+
+        [Fact]
+        public void F1ShowsAVariableWithNoValue()
+        {
+            System.Collections.Hashtable vars = new System.Collections.Hashtable { { "Report.Note", null }, { "Report.Title", "Κατάσταση" } };
+            using (FormViewVariables view = new FormViewVariables(vars, new System.Collections.Hashtable()))
+            {
+                view.Show();
+                DataGridViewRow note = Screens.Get<DataGridView>(view, "gridVAR").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Report.Note");
+                Assert.Equal("", note.Cells[1].Value);
             }
         }
     }
