@@ -76,7 +76,12 @@ namespace ObriTix
                 return false;
             }
 
-            return DAL.DeleteEntryById("eadmast", "eadmId", aId) && DAL.DeleteEntryById("eaddet", "eaddMastId", aId);
+            if (!DAL.DeleteEntryById("xepmast", "xepmId", aId))
+                return false;
+            DAL.DeleteEntryById("xepbills", "xepbMastId", aId);
+            DAL.DeleteEntryById("xepkae", "xepkMastId", aId);
+            DAL.DeleteEntryById("xepkrat", "xepkMastId", aId);
+            return true;
         }
     }
 }

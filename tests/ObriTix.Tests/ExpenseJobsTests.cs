@@ -211,6 +211,24 @@ namespace ObriTix.Tests
         }
 
         [Fact]
+        public void PaymentOrderDeletedFromTheListGoesWithItsLines()
+        {
+            DAL.DBXepMastRow xep = new DAL.DBXepMastRow { Id = DAL.GetNextID("xepmast", "xepmId"), HmerEkdosis = DateTime.Today, HmerApostolisES = DBNull.Value, SynalId = synal, StatusId = pending, Aitiologia = "Προς διαγραφή" };
+            DAL.SaveData(xep);
+            DAL.SaveData(new DAL.DBXepBillsRow { Id = DAL.GetNextID("xepbills", "xepbId"), MastId = xep.Id, ParastId = Invoice(10), KatharoPoso = 10, MiktoPoso = 12.4 });
+            DAL.SaveData(new DAL.DBXepKaeRow { Id = DAL.GetNextID("xepkae", "xepkId"), MastId = xep.Id, KaeId = kae, KatigoriaId = katigoria, ProelPistId = proel, SynolikoPoso = 12.4 });
+            DAL.SaveData(new DAL.DBXepKratRow { Id = DAL.GetNextID("xepkrat", "xepkId"), MastId = xep.Id, KratisiId = krat, Pososto = 4, KatharoPoso = 12.4, Poso = 0.5 });
+            using (FormListXepMast f = new FormListXepMast())
+            {
+                f.Show();
+                Assert.True((bool)Screens.Call(f, "DeleteEntry", xep.Id));
+            }
+            Assert.Empty(DAL.FetchData<DAL.DBXepMastRow>("xepmId=" + xep.Id));
+            foreach (string lines in new[] { "select xepbId from xepbills where xepbMastId=", "select xepkId from xepkae where xepkMastId=", "select xepkId from xepkrat where xepkMastId=" })
+                Assert.Empty(DAL.FetchData(lines + xep.Id).Rows);
+        }
+
+        [Fact]
         public void PaymentOfAnOrderWritesItsLedgerWithholdingListAndReceipt()
         {
             DateTime start = DateTime.Now;
