@@ -69,6 +69,10 @@ namespace ObriTix
             else if (t == typeof(DateTimePicker))
                 ((DateTimePicker)c).ValueChanged += DateTimePicker_ValueChanged;
 
+            //numericupdowns
+            else if (t == typeof(NumericUpDown))
+                ((NumericUpDown)c).ValueChanged += NumericUpDown_ValueChanged;
+
             //combos
             else if (t == typeof(ComboBox))
             {
@@ -265,7 +269,7 @@ namespace ObriTix
             {
                 ComboBox cbx = (ComboBox)sender;
                 AddToVAR(cbx.Tag.ToString() + ".Display", cbx.Text.ToString());
-                AddToVAR(cbx.Tag.ToString() + ".Value", cbx.SelectedValue.ToString());
+                AddToVAR(cbx.Tag.ToString() + ".Value", Convert.ToString(cbx.SelectedValue));
             }
             catch { }
         }
