@@ -103,6 +103,10 @@ namespace ObriTix
             try
             {
                 u = DAL.GetUserByNamePass(aName, aPwd);
+                if (!Utilities.IsPasswordHash(u.Password))
+                {
+                    DAL.SaveUser(u);
+                }
 
                 Utilities.AddToGEN("User.Id", u.Id);
                 Utilities.AddToGEN("User.Username", u.Username);
@@ -3340,6 +3344,10 @@ namespace ObriTix
         public static bool UserExists(int aId)
         {
             DBUserMastRow temp = GetUserById(aId);
+            if (temp == null)
+            {
+                return false;
+            }
             bool result = false;
             result = temp.Id > 0;
             temp.Dispose();
@@ -3351,14 +3359,14 @@ namespace ObriTix
         /// Gets a user by its login name and password. Used internally when loggin-in.
         /// </summary>
         /// <param name="aUsername">The user login name</param>
-        /// <param name="aPwd">The user password (not encrypted)</param>
+        /// <param name="aPwd">The user password (not encrypted; checked against the stored hash)</param>
         /// <returns>The user that corresponds to the passed values; throws if none exists</returns>
         public static DBUserMastRow GetUserByNamePass(string aUsername, string aPwd)
         {
-            string where = string.Format("usermUsername='{0}' and usermPassword='{1}'", EscapeSql(aUsername), EscapeSql(aPwd));
+            string where = string.Format("usermUsername='{0}'", EscapeSql(aUsername));
             try
             {
-                return FetchData<DBUserMastRow>(where)[0];
+                return FetchData<DBUserMastRow>(where).FindAll(u => Utilities.CheckPassword(aPwd, u.Password))[0];
             }
             catch (Exception ex)
             {
@@ -3387,6 +3395,7 @@ namespace ObriTix
 
         /// <summary>
         /// Saves a user object to the DB, either as existing or new (auto-generated).
+        /// A password other than the stored hash is saved hashed.
         /// </summary>
         /// <param name="user">The User userMast to be saved</param>
         /// <returns>True if successful, false if operation failed</returns>
@@ -3395,6 +3404,11 @@ namespace ObriTix
             if (user == null)
             {
                 return Utilities.SaveStatus.Failure;
+            }
+            DBUserMastRow stored = GetUserById(user.Id);
+            if (stored == null || stored.Password != user.Password || !Utilities.IsPasswordHash(user.Password))
+            {
+                user.Password = Utilities.HashPassword(user.Password);
             }
             DBUserMastTable table = new DBUserMastTable();
             table.Load();

@@ -71,6 +71,53 @@ namespace ObriTix
             return hexString;
         }
 
+        /// <summary>
+        /// Hashes a password with a random salt (PBKDF2 with HMAC-SHA256), in the form kept in the user table
+        /// </summary>
+        /// <param name="aPwd">The password as typed</param>
+        /// <returns>PBKDF2$iterations$salt$hash, salt and hash in base64</returns>
+        public static string HashPassword(string aPwd)
+        {
+            byte[] salt = new byte[16];
+            using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
+            {
+                rng.GetBytes(salt);
+            }
+            return HashPassword(aPwd, salt, 100000);
+        }
+
+        private static string HashPassword(string aPwd, byte[] aSalt, int aIterations)
+        {
+            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(aPwd, aSalt, aIterations, HashAlgorithmName.SHA256))
+            {
+                return string.Format("PBKDF2${0}${1}${2}", aIterations, Convert.ToBase64String(aSalt), Convert.ToBase64String(kdf.GetBytes(32)));
+            }
+        }
+
+        /// <summary>
+        /// True if a value of the user table is a hash that HashPassword made
+        /// </summary>
+        public static bool IsPasswordHash(string aStored)
+        {
+            return aStored.StartsWith("PBKDF2$") && aStored.Split('$').Length == 4;
+        }
+
+        /// <summary>
+        /// Checks a password as typed against the value kept in the user table. A value kept before
+        /// passwords were hashed is compared as it is (DAL.Login then saves it hashed).
+        /// </summary>
+        public static bool CheckPassword(string aPwd, string aStored)
+        {
+            if (!IsPasswordHash(aStored))
+                return aPwd == aStored;
+            string[] parts = aStored.Split('$');
+            string hash = HashPassword(aPwd, Convert.FromBase64String(parts[2]), Convert.ToInt32(parts[1]));
+            int diff = hash.Length ^ aStored.Length;
+            for (int i = 0; i < hash.Length && i < aStored.Length; i++)
+                diff |= hash[i] ^ aStored[i];
+            return diff == 0;
+        }
+
         //the generic hash table
         private static System.Collections.Hashtable mGEN = new System.Collections.Hashtable();
         /// <summary>

@@ -308,6 +308,6 @@ create table usermast (
     usermIsAdmin char(1) default '0'
 );
 
--- The administrator to sign in with (DAL.Login compares the password as typed).
+-- The administrator to sign in with, password admin, kept hashed as Utilities.HashPassword makes it.
 insert into usermast (usermId, usermOnoma, usermEpitheto, usermUsername, usermPassword, usermIsAdmin)
-values (1, 'Διαχειριστής', 'Συστήματος', 'admin', 'admin', '1');
+values (1, 'Διαχειριστής', 'Συστήματος', 'admin', 'PBKDF2$100000$BYf570G49VYNDoRxm8y0HA==$5R7TbfwI1jgZ3aIfYHQVMj2eqzw/6YV1OLHYL+kk/eQ=', '1');

@@ -45,6 +45,9 @@ namespace ObriTix.Tests
                 id = Screens.Save(form);
             }
             Assert.True(DAL.UserNameExists("mpapa"));
+            Assert.True(DAL.UserExists(id));
+            string stored = DAL.GetUserById(id).Password;
+            Assert.NotEqual("m1", stored);
             using (FormDetailsUser form = new FormDetailsUser())
             {
                 form.Show();
@@ -76,10 +79,12 @@ namespace ObriTix.Tests
                 DAL.DBUserMastRow changed = DAL.GetUserById(id);
                 Assert.Equal("Μαρίνα", changed.Onoma);
                 Assert.Equal('1', changed.IsAdmin);
+                Assert.Equal(stored, changed.Password);
 
                 Assert.True((bool)Screens.Call(form, "DoDeleteEntry"));
             }
             Assert.Null(DAL.GetUserById(id));
+            Assert.False(DAL.UserExists(id));
         }
 
         [Fact]
@@ -90,6 +95,7 @@ namespace ObriTix.Tests
             user.Username = "giorgos";
             user.Password = "g1";
             Assert.Equal(Utilities.SaveStatus.Success, DAL.SaveUser(user));
+            Assert.NotEqual("g1", DAL.GetUserById(user.Id).Password);
 
             string message = "";
             Assert.True(DAL.Login("giorgos", "g1", ref message));
@@ -104,6 +110,7 @@ namespace ObriTix.Tests
                     Screens.Get<TextBox>(form, "txtPassword").Text = "g2";
                     Screens.Save(form);
                 }
+                Assert.NotEqual("g2", DAL.GetUserById(user.Id).Password);
                 Assert.False(DAL.Login("giorgos", "g1", ref message));
                 Assert.True(DAL.Login("giorgos", "g2", ref message));
             }
