@@ -686,6 +686,10 @@ namespace ObriTix
                                 {
                                     fieldArray[i].SetValue(item, Convert.ToChar(dr[mRowPrefix + fieldArray[i].Name]));
                                 }
+                                else if (fieldArray[i].FieldType == typeof(string))
+                                {
+                                    fieldArray[i].SetValue(item, dr[mRowPrefix + fieldArray[i].Name].ToString());
+                                }
                                 else
                                 {
                                     fieldArray[i].SetValue(item, dr[mRowPrefix + fieldArray[i].Name]);

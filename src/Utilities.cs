@@ -334,7 +334,7 @@ namespace ObriTix
             {
                 num = Double.NaN;
             }
-            if (num == Double.NaN)
+            if (Double.IsNaN(num))
                 return "";
 
 
@@ -387,7 +387,7 @@ namespace ObriTix
 
             try
             {
-                num1 = Convert.ToDouble(strNomisma);
+                num1 = Convert.ToDouble(strIntPart);
             }
             catch (OverflowException)
             {
@@ -460,6 +460,7 @@ namespace ObriTix
 
             for (i = 3; i >= 0; i--)
             {
+                bolFilled = false;
                 for (j = 2; j >= 0; j--)
                 {
                     if (j == 2)
@@ -551,6 +552,8 @@ namespace ObriTix
                             case '1':
                                 if (!bolFilled && i != 1)
                                     str += "ΕΝΑ ";
+                                else if (!bolFilled && (nomisma[i, 1] > '0' || nomisma[i, 2] > '0'))
+                                    str += "ΜΙΑ ";
                                 break;
                         }
                     }
@@ -560,7 +563,9 @@ namespace ObriTix
                     {
                         if (nomisma[i, 0] != '0' || nomisma[i, 1] != '0' || nomisma[i, 2] != '0')
                         {
-                            if (j > 0 || nomisma[i, 0] != '1')
+                            if (j > 0 || nomisma[i, 0] != '1' ||
+                                (nomisma[i, 1] != '0' && nomisma[i, 1] != 0) ||
+                                (nomisma[i, 2] != '0' && nomisma[i, 2] != 0))
                                 str += "ΔΙΣΕΚΑΤΟΜΜΥΡΙΑ ";
                             else
                                 str += "ΔΙΣΕΚΑΤΟΜΜΥΡΙΟ ";
@@ -608,7 +613,7 @@ namespace ObriTix
 
             try
             {
-                Convert.ToInt32(afm);
+                Int32.Parse(afm, System.Globalization.NumberStyles.None);
             }
             catch
             {
@@ -899,7 +904,7 @@ namespace ObriTix
                     if (len > 0 && str.Length > len)
                         retValue = GetValue(aVar.Split('[')[1].Split(']')[0].Trim().Substring(0, len));
                     else
-                        retValue = GetValue(aVar);
+                        retValue = GetValue(str);
 
                 }
                 else if (aVar.StartsWith("@SUM["))
@@ -1494,6 +1499,7 @@ namespace ObriTix
                 catch
                 {
                     //something went wrong
+                    fs.Close();
                     return false;
                 }
                 fs.Close();

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using Xunit;
 
 namespace ObriTix.Tests
@@ -54,10 +55,45 @@ namespace ObriTix.Tests
         [Fact]
         public void OlografosAndCheckAfm()
         {
-            Assert.Equal("ΕΚΑΤΟΝ ΕΙΚΟΣΙ ΤΡΙΑ ΕΥΡΩ ΚΑΙ ΠΕΝΗΝΤΑ ΛΕΠΤΑ", string.Join(" ", Utilities.Olografos("123,50").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)));
+            Func<string, string> words = amount => string.Join(" ", Utilities.Olografos(amount).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            Assert.Equal("ΕΚΑΤΟΝ ΕΙΚΟΣΙ ΤΡΙΑ ΕΥΡΩ ΚΑΙ ΠΕΝΗΝΤΑ ΛΕΠΤΑ", words("123,50"));
+            Assert.Equal("ΕΝΤΕΚΑ ΕΚΑΤΟΜΜΥΡΙΑ ΔΥΟ ΕΥΡΩ ΚΑΙ ΜΗΔΕΝ ΛΕΠΤΑ", words("11000002"));
+            Assert.Equal("ΕΙΚΟΣΙ ΜΙΑ ΧΙΛΙΑΔΕΣ ΕΥΡΩ ΚΑΙ ΜΗΔΕΝ ΛΕΠΤΑ", words("21000"));
+            Assert.Equal("ΧΙΛΙΑ ΕΥΡΩ ΚΑΙ ΜΗΔΕΝ ΛΕΠΤΑ", words("1000"));
+            Assert.Equal("", Utilities.Olografos("abc"));
             Assert.True(Utilities.CheckAFM("090000045"));
             Assert.False(Utilities.CheckAFM("090000046"));
             Assert.False(Utilities.CheckAFM("12345"));
+            Assert.False(Utilities.CheckAFM("+90000045"));
+        }
+
+        [Fact]
+        public void TableRowWithANullTextColumnIsRead()
+        {
+            DAL.DBSynalMastRow s = new DAL.DBSynalMastRow { Id = DAL.GetNextID("synalmast", "synalmId"), Epitheto = "Οικονόμου" };
+            DAL.SaveData(s);
+            DAL.ExecuteSQL("update synalmast set synalmOdos = null where synalmId = " + s.Id);
+            DAL.DBSynalMastRow read = DAL.GetSynalById(s.Id);
+            Assert.Equal("Οικονόμου", read.Epitheto);
+            Assert.Equal("", read.Odos);
+        }
+
+        [Fact]
+        public void SettingsFileThatFailsToLoadCanBeSavedOver()
+        {
+            Utilities.SettingsManager settings = Utilities.SettingsManager.Instance;
+            string kept = settings.Filename;
+            settings.Filename = Path.Combine(Path.GetTempPath(), "ObriTix-broken-settings.dat");
+            try
+            {
+                File.WriteAllText(settings.Filename, "<SettingsData><DBServer>");
+                Assert.False(settings.Load());
+                Assert.True(settings.Save());
+            }
+            finally
+            {
+                settings.Filename = kept;
+            }
         }
 
         [Fact]
