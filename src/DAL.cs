@@ -1569,8 +1569,14 @@ namespace ObriTix
                 throw new Exception("Δεν έγινε σύνδεση με τη βάση");
             }
             OracleCommand oc = new OracleCommand(strSQL, Connection);
-            oc.ExecuteNonQuery();
-            oc.Dispose();
+            try
+            {
+                oc.ExecuteNonQuery();
+            }
+            finally
+            {
+                oc.Dispose();
+            }
             oc = null;
         }
         #endregion
@@ -3636,7 +3642,7 @@ namespace ObriTix
                 dr["xepmAitiologia"] = "<δίχως τιμή>";
                 dr["xepmESFlag"] = '0';
                 dr["XepmHmerApostolisES"] = DBNull.Value;
-                dr["xepmStatusId"] = '0';
+                dr["xepmStatusId"] = 0;
                 dr["xepmDikaiologitika"] = "";
                 dr["titlos"] = "<δίχως τιμή>";
                 dt.Rows.InsertAt(dr, 0);

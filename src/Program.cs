@@ -49,8 +49,9 @@ namespace ObriTix
                 catch
                 { }
             }
-            catch
+            catch (Exception exc)
             {
+                MessageBox.Show(exc.Message);
             }
         }
     }

@@ -230,6 +230,7 @@ namespace ObriTix.Tests
             using (FormDetailsXepApodiksiPliromis f = new FormDetailsXepApodiksiPliromis())
             {
                 f.Show();
+                Assert.Equal(0, ((DataTable)Screens.Get<ComboBox>(f, "cbxExoflithenXEP").DataSource).Rows[0]["xepmStatusId"]);
                 Screens.Get<ComboBox>(f, "cbxExoflithenXEP").SelectedValue = xep.Id;
                 Screens.Get<ComboBox>(f, "cbxTroposPlir").SelectedValue = tropos;
                 Screens.Get<TextBox>(f, "txtSxolia").Text = "Εξόφληση";
