@@ -71,6 +71,53 @@ namespace ObriTix
             return hexString;
         }
 
+        /// <summary>
+        /// Hashes a password with a random salt (PBKDF2 with HMAC-SHA256), in the form kept in the user table
+        /// </summary>
+        /// <param name="aPwd">The password as typed</param>
+        /// <returns>PBKDF2$iterations$salt$hash, salt and hash in base64</returns>
+        public static string HashPassword(string aPwd)
+        {
+            byte[] salt = new byte[16];
+            using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider())
+            {
+                rng.GetBytes(salt);
+            }
+            return HashPassword(aPwd, salt, 100000);
+        }
+
+        private static string HashPassword(string aPwd, byte[] aSalt, int aIterations)
+        {
+            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(aPwd, aSalt, aIterations, HashAlgorithmName.SHA256))
+            {
+                return string.Format("PBKDF2${0}${1}${2}", aIterations, Convert.ToBase64String(aSalt), Convert.ToBase64String(kdf.GetBytes(32)));
+            }
+        }
+
+        /// <summary>
+        /// True if a value of the user table is a hash that HashPassword made
+        /// </summary>
+        public static bool IsPasswordHash(string aStored)
+        {
+            return aStored.StartsWith("PBKDF2$") && aStored.Split('$').Length == 4;
+        }
+
+        /// <summary>
+        /// Checks a password as typed against the value kept in the user table. A value kept before
+        /// passwords were hashed is compared as it is (DAL.Login then saves it hashed).
+        /// </summary>
+        public static bool CheckPassword(string aPwd, string aStored)
+        {
+            if (!IsPasswordHash(aStored))
+                return aPwd == aStored;
+            string[] parts = aStored.Split('$');
+            string hash = HashPassword(aPwd, Convert.FromBase64String(parts[2]), Convert.ToInt32(parts[1]));
+            int diff = hash.Length ^ aStored.Length;
+            for (int i = 0; i < hash.Length && i < aStored.Length; i++)
+                diff |= hash[i] ^ aStored[i];
+            return diff == 0;
+        }
+
         //the generic hash table
         private static System.Collections.Hashtable mGEN = new System.Collections.Hashtable();
         /// <summary>
@@ -287,7 +334,7 @@ namespace ObriTix
             {
                 num = Double.NaN;
             }
-            if (num == Double.NaN)
+            if (Double.IsNaN(num))
                 return "";
 
 
@@ -340,7 +387,7 @@ namespace ObriTix
 
             try
             {
-                num1 = Convert.ToDouble(strNomisma);
+                num1 = Convert.ToDouble(strIntPart);
             }
             catch (OverflowException)
             {
@@ -413,6 +460,7 @@ namespace ObriTix
 
             for (i = 3; i >= 0; i--)
             {
+                bolFilled = false;
                 for (j = 2; j >= 0; j--)
                 {
                     if (j == 2)
@@ -504,6 +552,8 @@ namespace ObriTix
                             case '1':
                                 if (!bolFilled && i != 1)
                                     str += "ΕΝΑ ";
+                                else if (!bolFilled && (nomisma[i, 1] > '0' || nomisma[i, 2] > '0'))
+                                    str += "ΜΙΑ ";
                                 break;
                         }
                     }
@@ -513,7 +563,9 @@ namespace ObriTix
                     {
                         if (nomisma[i, 0] != '0' || nomisma[i, 1] != '0' || nomisma[i, 2] != '0')
                         {
-                            if (j > 0 || nomisma[i, 0] != '1')
+                            if (j > 0 || nomisma[i, 0] != '1' ||
+                                (nomisma[i, 1] != '0' && nomisma[i, 1] != 0) ||
+                                (nomisma[i, 2] != '0' && nomisma[i, 2] != 0))
                                 str += "ΔΙΣΕΚΑΤΟΜΜΥΡΙΑ ";
                             else
                                 str += "ΔΙΣΕΚΑΤΟΜΜΥΡΙΟ ";
@@ -561,7 +613,7 @@ namespace ObriTix
 
             try
             {
-                Convert.ToInt32(afm);
+                Int32.Parse(afm, System.Globalization.NumberStyles.None);
             }
             catch
             {
@@ -852,7 +904,7 @@ namespace ObriTix
                     if (len > 0 && str.Length > len)
                         retValue = GetValue(aVar.Split('[')[1].Split(']')[0].Trim().Substring(0, len));
                     else
-                        retValue = GetValue(aVar);
+                        retValue = GetValue(str);
 
                 }
                 else if (aVar.StartsWith("@SUM["))
@@ -1447,6 +1499,7 @@ namespace ObriTix
                 catch
                 {
                     //something went wrong
+                    fs.Close();
                     return false;
                 }
                 fs.Close();
