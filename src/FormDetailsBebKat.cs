@@ -81,7 +81,9 @@ namespace ObriTix
         /// <returns>The status of the save</returns>
         protected override Utilities.SaveStatus DoSaveEntry(ref int saveId)
         {
-            return DoSaveEntry(ref saveId, true);
+            // The ledger entries are made on the first save only, so saving a stored list again
+            // doesn't post them twice.
+            return DoSaveEntry(ref saveId, Id == 0);
         }
         
         protected Utilities.SaveStatus DoSaveEntry(ref int saveId, bool CreateArthro)
@@ -102,10 +104,9 @@ namespace ObriTix
 //              FILL THE ROW
                 drow.Id = Convert.ToInt32(txtID.Text);
                 drow.HmerSyntaxis = dtpHmerKataxorisis.Value.ToShortDateString();
-                // An empty or unparsable payment date is ignored, leaving HmerPlir as loaded or
-                // unset on a new row.
+                // An empty or unparsable payment date saves no payment date, also over a stored one.
                 try { drow.HmerPlir =  Convert.ToDateTime(txtHmerPlir.Text).ToShortDateString(); }
-                catch { }
+                catch { drow.HmerPlir = null; }
                 drow.Perigrafi = txtPerigrafi.Text;
                 if (chkIsTameikosBK.Checked == true)
                     drow.IsTameiakos = '1';
@@ -141,9 +142,9 @@ namespace ObriTix
             catch (Exception ex)
             {
                 saveId = 0;
-                // Any exception before BeginTransaction reaches this Rollback with no transaction
-                // open, so only errors raised after line 118 are undone here.
-                DAL.Transaction.Rollback();
+                // Rollback has its own try because an exception before BeginTransaction finds no
+                // transaction open; its failure must not hide the original message.
+                try { DAL.Transaction.Rollback(); } catch { }
                 MessageBox.Show(ex.Message); return Utilities.SaveStatus.Failure;
             }
             finally
@@ -273,8 +274,9 @@ namespace ObriTix
                     }
                     return true;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                     return false;
                 }
             }
@@ -400,17 +402,20 @@ namespace ObriTix
 
                         int newId = 0;
                         // Saves with CreateArthro false, so conversion to a cash list writes no
-                        // new accounting entries; the return status is not checked and the report
-                        // opens even when the save failed.
-                        DoSaveEntry(ref newId, false);
+                        // new accounting entries; a failed save, whose error was shown, converts
+                        // nothing: the box is unticked again and no report opens.
+                        if (DoSaveEntry(ref newId, false) != Utilities.SaveStatus.Success)
+                        {
+                            chkIsTameikosBK.Checked = false;
+                            return;
+                        }
 
                         mReports.Clear();
                         mReports.Add("Χρηματικός Κατάλογος", "ReportXrimatikosKatalogos.htm");
                         FormPrintReport form = new FormPrintReport(mReports["Χρηματικός Κατάλογος"], mVAR, mLINES);
                         form.MdiParent = this.MdiParent; form.Show();
 
-                        // Setting Id after the save points the form at the saved record; newId is
-                        // zero when the save failed.
+                        // Setting Id after the save points the form at the saved record.
                         Id = newId;
                     }
                 }
