@@ -88,9 +88,8 @@ namespace ObriTix
 
         protected override bool DoNewEntry(bool calledByLoad, bool calledByNew, bool calledByDelete)
         {
-            // The id is taken as the next free eispmId when the form opens, not when it saves. Two
-            // forms opened together can get the same id, and DoValidateEntry's existence check
-            // rejects the second save.
+            // The id shown is the next free eispmId when the form opens; the save takes the next
+            // free one again, so two forms opened together don't save the same id.
             txtID.Text = DAL.GetNextID("eispmast", "eispmId").ToString();
             cbxEispraksas.SelectedValue = Convert.ToInt32(
                 Utilities.GEN["User.Id"]
@@ -137,7 +136,8 @@ namespace ObriTix
                 const bool RefreshKaType = true;
 
                 DAL.DBEispMastRow eispMastRec = new DAL.DBEispMastRow();
-                eispMastRec.Id = Convert.ToInt32(txtID.Text);
+                eispMastRec.Id = DAL.GetNextID("eispmast", "eispmId");
+                txtID.Text = eispMastRec.Id.ToString();
                 eispMastRec.HmerEispraksis = dtpHmerEisp.Value.ToShortDateString();
                 eispMastRec.SeiraParastId = Convert.ToInt32(cbxSeira.SelectedValue);
                 eispMastRec.SynalId = Convert.ToInt32(cbxYpoxreos.SelectedValue);
@@ -166,6 +166,9 @@ namespace ObriTix
                 DAL.DBEispDetRow eispDetRec;
                 foreach (DataRow gridRow in gridTable.Rows)
                 {
+                    // The lines take their ids at the save too, as the master does.
+                    gridRow["eispdId"] = DAL.GetNextID("eispdet", "eispdId") + eispDetRec_List.Count;
+                    gridRow["eispdMastId"] = eispMastRec.Id;
                     eispDetRec = DAL.MapDataRowToItem<DAL.DBEispDetRow>(gridRow);
                     eispDetRec_List.Add(eispDetRec);
                 }
@@ -306,9 +309,8 @@ namespace ObriTix
                 MessageBox.Show("Το Γραμμάτιο δεν έχει γραμμές είσπραξης. Η καταχώρηση δεν θα συνεχιστεί.");
                 return false;
             }
-            // Only new receipts may be saved; an id already in eispmast is refused rather than
-            // overwritten.
-            if (DAL.EispMastExists(Convert.ToInt32(txtID.Text)))
+            // Only new receipts may be saved; a stored receipt is refused rather than overwritten.
+            if (DAL.EispMastExists(Id))
             {
                 MessageBox.Show("Το Γραμμάτιο με Α/Α:" + txtID.Text + " είναι ήδη καταχωρημένο. Η καταχώρηση δεν θα συνεχιστεί.");
                 return false;
@@ -406,7 +408,10 @@ namespace ObriTix
                 frm.MdiParent = this.MdiParent;
                 frm.Show();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         private void cbxYpoxreos_SelectedIndexChanged(object sender, EventArgs e)

@@ -60,6 +60,9 @@ namespace ObriTix
         {
             mTable.Clear();
             DataTable grid_dt = grid.DataSource as DataTable;
+            // A debtor with no unpaid lists never fills the grid, and the result stays empty.
+            if (grid_dt == null)
+                return;
             int id = 1;
             try
             {
@@ -89,6 +92,8 @@ namespace ObriTix
             }
             catch (Exception exc)
             {
+                // The caller gets no lines rather than part of the chosen ones.
+                mTable.Clear();
                 MessageBox.Show(exc.Message);
             }
         }
