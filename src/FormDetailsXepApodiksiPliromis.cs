@@ -239,7 +239,9 @@ namespace ObriTix
 
                     // calc total amounts
                     strSQL = string.Format("select sum(xepbMiktoPoso) from xepbills where xepbMastId={0}", dr["xepmId"]);
-                    double total = Convert.ToDouble(DAL.FetchData(strSQL).Rows[0][0]);
+                    // An order with no bill rows sums to null, which counts as 0.
+                    object sum = DAL.FetchData(strSQL).Rows[0][0];
+                    double total = (sum == DBNull.Value) ? 0 : Convert.ToDouble(sum);
 
                     strSQL = string.Format("select sum(xepkPoso) from xepkrat where xepkMastId={0}", dr["xepmId"]);
                     double kratiseis = 0;

@@ -314,8 +314,13 @@ namespace ObriTix
                                     DAL.Transaction = DAL.Connection.BeginTransaction();
 
                                     DAL.SaveData(xepMastRow);
-                                    DAL.SaveData(billRows);
-                                    DAL.SaveData(kaeRows);
+                                    // A stored order keeps the bills and KAE rows of its first
+                                    // save, as it keeps the ledger entries made from them.
+                                    if (Id == 0)
+                                    {
+                                        DAL.SaveData(billRows);
+                                        DAL.SaveData(kaeRows);
+                                    }
                                     // A withholding grid with no rows is not passed to SaveData.
                                     if (gridDataKrat.Rows.Count > 0)
                                     {
@@ -554,10 +559,10 @@ namespace ObriTix
                 {
                 }
 
-                // Editing is allowed only for a new order whose status value is 0. A status row
-                // that is missing or not numeric also counts as 0, but since aId is then non-zero
-                // a stored order stays read-only.
-                bool canSave = (aId == 0) && (status == 0);
+                // A stored order stays editable while its status value is 0. A status row that is
+                // missing or not numeric also counts as 0. A new order has no row here, so the
+                // catch below leaves its controls editable.
+                bool canSave = (status == 0);
                 SetButtonVisibility(true, canSave, false, true, true);
 
                 txtMemo.ReadOnly = !canSave;
