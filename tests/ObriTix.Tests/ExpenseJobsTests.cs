@@ -207,6 +207,41 @@ namespace ObriTix.Tests
                 Assert.Equal(2, Screens.Get<DataGridView>(f, "gridParas").Rows.Count);
                 Assert.Single(((DataTable)Screens.Get<DataGridView>(f, "gridKae").DataSource).Rows);
                 Assert.Equal(7.44, Convert.ToDouble(((DataTable)Screens.Get<DataGridView>(f, "gridKrat").DataSource).Rows[0]["xepkPoso"]), 6);
+                // a pending order can still be approved, and saving it again adds no bills
+                Assert.True(Screens.Get<TextBox>(f, "txtAitiologia").Enabled);
+                Screens.Get<ComboBox>(f, "cbxStatus").SelectedValue = approved;
+                Assert.Equal(id, Screens.Save(f));
+            }
+            Assert.Equal(approved, DAL.FetchData<DAL.DBXepMastRow>("xepmId=" + id)[0].StatusId);
+            Assert.Equal(2, DAL.FetchData("select xepbId from xepbills where xepbMastId=" + id).Rows.Count);
+            Assert.Single(DAL.FetchData("select xepkId from xepkae where xepkMastId=" + id).Rows);
+            using (FormDetailsXepMast f = new FormDetailsXepMast(id))
+            {
+                f.Show();
+                Assert.False(Screens.Get<TextBox>(f, "txtAitiologia").Enabled);
+            }
+        }
+
+        [Fact]
+        public void PaymentOfAnOrderWithNoBillsShowsNoAmounts()
+        {
+            DAL.DBXepMastRow full = null, empty = null;
+            foreach (bool bills in new[] { true, false })
+            {
+                DAL.DBXepMastRow xep = new DAL.DBXepMastRow { Id = DAL.GetNextID("xepmast", "xepmId"), HmerEkdosis = DateTime.Today, HmerApostolisES = DBNull.Value, SynalId = synal, StatusId = pending, Aitiologia = "Εντολή" };
+                DAL.SaveData(xep);
+                if (bills)
+                    DAL.SaveData(new DAL.DBXepBillsRow { Id = DAL.GetNextID("xepbills", "xepbId"), MastId = xep.Id, ParastId = Invoice(80), KatharoPoso = 80, MiktoPoso = 99.2 });
+                if (bills) full = xep; else empty = xep;
+            }
+            using (FormDetailsXepApodiksiPliromis f = new FormDetailsXepApodiksiPliromis())
+            {
+                f.Show();
+                Screens.Get<ComboBox>(f, "cbxExoflithenXEP").SelectedValue = full.Id;
+                Assert.Equal(string.Format("{0:N}", 99.2), Screens.Get<TextBox>(f, "txtPosoPlir").Text);
+                Assert.Empty(Screens.Answering(DialogResult.OK, () => Screens.Get<ComboBox>(f, "cbxExoflithenXEP").SelectedValue = empty.Id));
+                Assert.Equal(string.Format("{0:N}", 0d), Screens.Get<TextBox>(f, "txtPosoPlir").Text);
+                Assert.Equal(string.Format("{0:N}", 0d), Screens.Get<TextBox>(f, "txtTelikoPoso").Text);
             }
         }
 

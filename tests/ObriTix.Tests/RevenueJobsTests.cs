@@ -173,6 +173,18 @@ namespace ObriTix.Tests
             using (FormDetailsBebKat f = new FormDetailsBebKat(id))
             {
                 f.Show();
+                // a line the check cannot read refuses the save with a message, not in silence
+                DataTable lines = (DataTable)Screens.Get<DataGridView>(f, "grid").DataSource;
+                lines.Rows[0].Delete();
+                Assert.NotEmpty(Screens.Answering(DialogResult.OK, () => Assert.False((bool)Screens.Call(f, "DoValidateEntry"))));
+                lines.RejectChanges();
+                // saving it again posts no second ledger entry
+                Assert.Equal(new[] { "Η καταχώριση έγινε επιτυχώς." }, Screens.Answering(DialogResult.OK, () => Screens.Call(f, "btnSave_Click", null, EventArgs.Empty)).ToArray());
+            }
+            Assert.Equal(8, Ledger("bkatmast", id).Rows.Count);
+            using (FormDetailsBebKat f = new FormDetailsBebKat(id))
+            {
+                f.Show();
                 Assert.Equal(2, ((DataTable)Screens.Get<DataGridView>(f, "grid").DataSource).Rows.Count);
                 Screens.Answering(DialogResult.Yes, () => Screens.Call(f, "btnTamKatalogos_Click", null, EventArgs.Empty));
                 Assert.Equal("ObriTix-ReportXrimatikosKatalogos.htm", Printed());
@@ -214,6 +226,49 @@ namespace ObriTix.Tests
             Assert.Equal('1', DAL.FetchData<DAL.DBBKatDetRow>(string.Format("bkatdId={0}", line))[0].Eksoflithike);
             Assert.Equal(0, DAL.GetBKatDetUnpaidBySynalId(debtorA, list.Id).Rows.Count);
             Assert.Equal(new[] { "06.21.0411", "06.31.0411", "30.00", "38.00" }, Ledger("eispmast", id).Rows.Cast<DataRow>().Select(r => r["logpKodikos"].ToString()));
+        }
+
+        /// <summary>A new receipt with the debtor's line of the list chosen, as the choice window adds it.</summary>
+        static FormDetailsEisp Receipt(int list, int debtor)
+        {
+            FormDetailsEisp f = new FormDetailsEisp();
+            f.Show();
+            Screens.Get<ComboBox>(f, "cbxSeira").SelectedIndex = 1;
+            Screens.Get<ComboBox>(f, "cbxTroposPlir").SelectedIndex = 1;
+            Screens.Get<ComboBox>(f, "cbxYpoxreos").SelectedValue = debtor;
+            using (FormDetailsEispChoice choice = new FormDetailsEispChoice(Convert.ToInt32(Screens.Get<TextBox>(f, "txtID").Text), debtor, (DataTable)Screens.Get<DataGridView>(f, "grid").DataSource))
+            {
+                choice.Show();
+                Screens.Get<ComboBox>(choice, "cbxBK").SelectedValue = list;
+                Screens.Get<DataGridView>(choice, "grid").Rows[0].Cells["eksoflisi"].Value = "True";
+                Screens.Call(choice, "btnClose_Click", null, EventArgs.Empty);
+            }
+            return f;
+        }
+
+        [Fact]
+        public void TwoReceiptsOpenedTogetherAreBothSavedWithTheirOwnLines()
+        {
+            BaseData();
+            DAL.DBBKatMastRow list = new DAL.DBBKatMastRow { Id = DAL.GetNextID("bkatmast", "bkatmId"), HmerSyntaxis = DateTime.Today, Perigrafi = "Τέλη ύδρευσης" };
+            DAL.SaveData(list);
+            int[] debtors = { debtorA, debtorB }, lines = new int[2], ids = new int[2];
+            for (int i = 0; i < 2; i++)
+            {
+                lines[i] = DAL.GetNextID("bkatdet", "bkatdId");
+                DAL.SaveData(new DAL.DBBKatDetRow { Id = lines[i], MastId = list.Id, SynalId = debtors[i], KaeId = kaeA, Poso = 10, Sxolio = "Ύδρευση" });
+            }
+            using (FormDetailsEisp a = Receipt(list.Id, debtorA))
+            using (FormDetailsEisp b = Receipt(list.Id, debtorB))
+            {
+                ids[0] = Screens.Save(a);
+                Printed();
+                ids[1] = Screens.Save(b);
+                Printed();
+            }
+            Assert.NotEqual(ids[0], ids[1]);
+            for (int i = 0; i < 2; i++)
+                Assert.Equal(lines[i], DAL.FetchData<DAL.DBEispDetRow>("eispdMastId=" + ids[i]).Single().BKatDetailId);
         }
     }
 }
