@@ -1504,6 +1504,13 @@ namespace ObriTix
                 T item;
                 foreach (DataRow dr in dt.Rows)
                 {
+                    // A row deleted in the grid has no current values; it is deleted by the id it was read with.
+                    if (dr.RowState == DataRowState.Deleted)
+                    {
+                        item = Activator.CreateInstance<T>();
+                        DeleteEntryById(item.TableName, item.RowPrefix + "Id", Convert.ToInt32(dr[item.RowPrefix + "Id", DataRowVersion.Original]));
+                        continue;
+                    }
                     item = MapDataRowToItem<T>(dr);
                     if (!SaveData<T>(item))
                     {

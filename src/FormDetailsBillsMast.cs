@@ -665,14 +665,23 @@ namespace ObriTix
             if (grid.Columns[e.ColumnIndex].Name == "billsdPosotita")
             {
                 // The cell being validated has not committed its value yet, so its new text is
-                // taken from e.FormattedValue.
-                Posotita = Convert.ToDouble(e.FormattedValue);
+                // taken from e.FormattedValue. Text that is not a number is refused and the cell
+                // stays in edit.
+                if (!double.TryParse(Convert.ToString(e.FormattedValue), out Posotita))
+                {
+                    e.Cancel = true;
+                    return;
+                }
             }
 
             // Έλεγχος αν άλλαξε η κολώνα Μ.Μ :Άντληση τελευταίας τιμής εισαγόμενης από τον χρήστη
             if (grid.Columns[e.ColumnIndex].Name == "billsdTimiMM")
             {
-                Timi = Convert.ToDouble(e.FormattedValue);
+                if (!double.TryParse(Convert.ToString(e.FormattedValue), out Timi))
+                {
+                    e.Cancel = true;
+                    return;
+                }
             }
 
             if (grid.Columns[e.ColumnIndex].Name == "billsdFpaId")

@@ -166,6 +166,9 @@ namespace ObriTix
 
                     foreach (DataRow drKae in dt.Rows)
                     {
+                        // A line deleted in the grid is not posted.
+                        if (drKae.RowState == DataRowState.Deleted)
+                            continue;
                         kaerow = DAL.GetKaeMastByProMastId(Convert.ToInt32(drKae["eaddKaeId"]), kae);
                         // The stored code uses '-' while the chart of accounts uses '.'. A KAE
                         // name "10-6117" therefore gives the accounts 02.10.10.6117 and
@@ -354,13 +357,14 @@ namespace ObriTix
                 }
             }
 
-            if (finalized==1)
+            // A stored record is finalized ('1') with status value 1 (rejected) or 2 (approved).
+            if (finalized == '1' && statusValue == 1)
             {
                 MessageBox.Show("Η ΕΑΔ έχει απορριφθεί. Η καταχώρηση δεν θα συνεχιστεί");
                 return false;
             }
             
-            if (finalized==2)
+            if (finalized == '1')
             {
                 MessageBox.Show("Η ΕΑΔ έχει ήδη εγκριθεί. Η καταχώρηση δεν θα συνεχιστεί");
                 return false;
@@ -419,6 +423,9 @@ namespace ObriTix
                 double d = 0;
                 foreach (DataRow dr in dt.Rows)
                 {
+                    // A line deleted in the grid is deleted by the save and has no fields to check.
+                    if (dr.RowState == DataRowState.Deleted)
+                        continue;
                     // The amount is converted before the CheckValue tests on the same row. A
                     // conversion failure therefore lands in the outer catch, which shows the
                     // empty-table message instead of a per-row message.

@@ -100,7 +100,7 @@ namespace ObriTix
 
             // A row added in this session has no database record yet, so it is only dropped from
             // the grid.
-            if (dt.Rows[grid.SelectedCells[0].RowIndex].RowState == DataRowState.Added)
+            if (((DataRowView)grid.Rows[grid.SelectedCells[0].RowIndex].DataBoundItem).Row.RowState == DataRowState.Added)
             {
                 grid.Rows.RemoveAt(grid.SelectedCells[0].RowIndex);
                 grid.Refresh();
@@ -112,7 +112,7 @@ namespace ObriTix
                 {
                     // A kratpId that cannot be converted leaves the id at 0, which the check below
                     // rejects.
-                    kratpId = Convert.ToInt32(dt.Rows[grid.SelectedCells[0].RowIndex]["kratpId"]);
+                    kratpId = Convert.ToInt32(((DataRowView)grid.Rows[grid.SelectedCells[0].RowIndex].DataBoundItem).Row["kratpId"]);
                 }
                 catch { }
 
@@ -143,6 +143,9 @@ namespace ObriTix
             // percentage and amount are not checked here.
             foreach (DataRow dr in dt.Rows)
             {
+                // A row deleted in the grid is deleted by the save and has no fields to check.
+                if (dr.RowState == DataRowState.Deleted)
+                    continue;
                 if (!DAL.CheckValue(dr["kratpPerigrafi"]))
                 {
                     MessageBox.Show(String.Format("Στη γραμμή με Α/Α:{0} δεν έχετε εισάγει Περιγραφή", dr["kratpId"]));

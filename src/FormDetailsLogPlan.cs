@@ -112,6 +112,8 @@ namespace ObriTix
                 DataTable dt = (grid.DataSource as DataTable).GetChanges();
                 DAL.SaveData<DAL.DBLogPlanRow>(dt);
                 DAL.Transaction.Commit();
+                // The saved rows are no longer changes, so the next save writes only what is changed after it.
+                (grid.DataSource as DataTable).AcceptChanges();
                 saveStatus = Utilities.SaveStatus.Success;
             }
             catch (Exception innerEx)
@@ -140,7 +142,7 @@ namespace ObriTix
             {
                 int id = 0;
                 DataTable dtList = grid.DataSource as DataTable;
-                DataRow dRow = dtList.Rows[grid.SelectedCells[0].RowIndex];
+                DataRow dRow = ((DataRowView)grid.Rows[grid.SelectedCells[0].RowIndex].DataBoundItem).Row;
                 // Sub-accounts are found by prefix: any code starting with this code and longer
                 // than it. For code "12" this matches "12.34" but not "12" itself.
                 string sFilter = string.Format("logpKodikos like '{0}%' and len(logpKodikos) > {1}", dRow["logpKodikos"].ToString(),
@@ -163,8 +165,9 @@ namespace ObriTix
                 grid.DataSource = ObriTix.DAL.FetchDataTable<DAL.DBLogPlanRow>("", "logpKodikos");
                 return bRes;
             }
-            catch
+            catch (Exception innerEx)
             {
+                MessageBox.Show(innerEx.Message);
                 return false;
             }
         }
@@ -195,6 +198,9 @@ namespace ObriTix
                 // validation before any parent check runs.
                 foreach (DataRow dr in dTable.Rows)
                 {
+                    // A row deleted in the grid is deleted by the save and has no code to check.
+                    if (dr.RowState == DataRowState.Deleted)
+                        continue;
                     this.Text = formText + " - Δημιουργία Μητρώου Ελέγχου Λογ. Σχεδ. " + i.ToString() + "/" + dTable.Rows.Count.ToString();
                     key = dr["logpKodikos"].ToString();
                     // Codes are compared exactly, so codes that differ only in spaces or letter

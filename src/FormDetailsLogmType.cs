@@ -99,7 +99,7 @@ namespace ObriTix
             {
                 DataTable dt = grid.DataSource as DataTable;
 
-                if (dt.Rows[grid.SelectedCells[0].RowIndex].RowState == DataRowState.Added)
+                if (((DataRowView)grid.Rows[grid.SelectedCells[0].RowIndex].DataBoundItem).Row.RowState == DataRowState.Added)
                 {
                     grid.Rows.RemoveAt(grid.SelectedCells[0].RowIndex);
                     // Reloading from the database removes the added row. It also throws away any
@@ -110,7 +110,7 @@ namespace ObriTix
                 }
 
                 // αν είναιςε κατάσταση επεξεργασίας, τότε δεν έχει καλυφθεί το Id
-                try { id = Convert.ToInt32(dt.Rows[grid.SelectedCells[0].RowIndex]["logmtId"]); } catch { /* noop */ }
+                try { id = Convert.ToInt32(((DataRowView)grid.Rows[grid.SelectedCells[0].RowIndex].DataBoundItem).Row["logmtId"]); } catch { /* noop */ }
 
                 if (id <= 0)
                 {

@@ -128,7 +128,34 @@ namespace ObriTix.Tests
                 f.Show();
                 Assert.Single(((DataTable)Screens.Get<DataGridView>(f, "grid").DataSource).Rows);
                 Assert.False(Screens.Get<TextBox>(f, "txtPerigrafi").Enabled);
+                Assert.Equal(new[] { "Η ΕΑΔ έχει ήδη εγκριθεί. Η καταχώρηση δεν θα συνεχιστεί" }, Screens.Answering(DialogResult.OK, () => Assert.False((bool)Screens.Call(f, "DoValidateEntry"))).ToArray());
             }
+        }
+
+        [Fact]
+        public void PendingCommitmentLineDeletedInTheGridIsDeletedOnTheNextSave()
+        {
+            int id;
+            using (FormDetailsEad f = new FormDetailsEad())
+            {
+                f.Show();
+                Screens.Get<TextBox>(f, "txtYpiresia").Text = "Τεχνική Υπηρεσία";
+                Screens.Get<TextBox>(f, "txtPerigrafi").Text = "Επισκευές";
+                Screens.Get<ComboBox>(f, "cbxStatus").SelectedValue = pending;
+                DataTable lines = (DataTable)Screens.Get<DataGridView>(f, "grid").DataSource;
+                foreach (double poso in new[] { 100.0, 50.0 })
+                    Screens.AddLine(lines, "eaddId", "eaddet", "eaddMastId", Screens.Get<TextBox>(f, "txtID").Text, "eaddKaeId", kae, "eaddKatigoriaId", katigoria, "eaddProelPistId", proel, "eaddPerigrafi", "Υλικά", "eaddPosoDap", poso);
+                id = Screens.Save(f);
+            }
+            using (FormDetailsEad f = new FormDetailsEad(id))
+            {
+                f.Show();
+                Assert.Equal("", Screens.Get<TextBox>(f, "txtHmerEgkrisis").Text);
+                // as the grid's delete key deletes a line
+                ((DataTable)Screens.Get<DataGridView>(f, "grid").DataSource).Rows[1].Delete();
+                Screens.Save(f);
+            }
+            Assert.Equal(100.0, DAL.FetchData<DAL.DBEadDetRow>("eaddMastId=" + id).Single().PosoDap);
         }
 
         [Fact]
@@ -154,6 +181,10 @@ namespace ObriTix.Tests
                 Assert.Equal(37.2, Convert.ToDouble(grid["billsdTelikiAxia", 0].Value), 6);
                 Assert.Equal(string.Format("{0:N}", 37.2), Screens.Get<TextBox>(f, "txtSynolo").Text);
                 Assert.Equal("ΤΡΙΑΝΤΑ ΕΠΤΑ  ΕΥΡΩ ΚΑΙ ΕΙΚΟΣΙ  ΛΕΠΤΑ", Screens.Get<TextBox>(f, "txtOlografos").Text);
+                // a quantity cleared and left is refused, not thrown
+                DataGridViewCellValidatingEventArgs cleared = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { grid.Columns["billsdPosotita"].Index, 0, "" }, null);
+                Screens.Call(f, "grid_CellValidating", grid, cleared);
+                Assert.True(cleared.Cancel);
                 id = Screens.Save(f);
             }
             DataTable ledger = Ledger("billsmast", id);

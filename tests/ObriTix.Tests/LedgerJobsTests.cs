@@ -59,7 +59,13 @@ namespace ObriTix.Tests
         static void Select(Form f, DataRow dr)
         {
             DataGridView grid = Screens.Get<DataGridView>(f, "grid");
-            grid.CurrentCell = grid.Rows[dr.Table.Rows.IndexOf(dr)].Cells[1];
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => ((DataRowView)r.DataBoundItem).Row == dr).Cells[1];
+        }
+
+        // Sorts the grid's view as a header click does (Mono's grid.Sort misses the column, whose name differs in case).
+        static void Sort(Form f, string column)
+        {
+            Table(f).DefaultView.Sort = column + " DESC";
         }
 
         static List<string> Refused(FormTemplateEntry f)
@@ -85,6 +91,7 @@ namespace ObriTix.Tests
                 Account(dt, "70", kind.Id, type.Id, '0');
                 Account(dt, "70.00", kind.Id, type.Id, '0');
                 DataRow leaf = Account(dt, "70.00.00", kind.Id, type.Id, '1');
+                DataRow spare = Account(dt, "70.00.01", kind.Id, type.Id, '1');
                 Open(f);
 
                 DataRow bad = Account(dt, "70.0", 0, 0, '0');
@@ -98,7 +105,13 @@ namespace ObriTix.Tests
                 Assert.Equal(kind.Id, read.EidosId);
                 Assert.Equal(type.Id, read.TyposId);
                 Assert.Equal('1', read.Kinitai);
+                Assert.Equal("δεν υπάρχουν αλλαγές για καταχώριση", Refused(f)[0]);
+                // as the grid's delete key deletes a line
+                spare.Delete();
+                Screens.Save(f);
+                Assert.Equal(0, DAL.GetLogPlanIdByKodikos("70.00.01"));
 
+                Sort(f, "logpKodikos");
                 Select(f, leaf);
                 Assert.True((bool)Screens.Call(f, "DoDeleteEntry"));
                 Assert.Equal(0, DAL.GetLogPlanIdByKodikos("70.00.00"));
@@ -116,14 +129,17 @@ namespace ObriTix.Tests
             {
                 Open(f);
                 DataRow dr = NewRow(f, "logmtParastKodikos", "ΑΠ", "logmtParastPerigrafi", "Απόδειξη Παροχής", "logmtIsTameiako", '1', "logmtTypos", 1);
+                DataRow kept = NewRow(f, "logmtParastKodikos", "ΤΠ", "logmtParastPerigrafi", "Τιμολόγιο Παροχής", "logmtIsTameiako", '0', "logmtTypos", 1);
                 Screens.Save(f);
-                int id = Convert.ToInt32(dr["logmtId"]);
+                int id = Convert.ToInt32(dr["logmtId"]), keptId = Convert.ToInt32(kept["logmtId"]);
                 Assert.Equal("Απόδειξη Παροχής", DAL.FetchData<DAL.DBLogmTypeRow>("logmtId=" + id)[0].ParastPerigrafi);
 
+                Sort(f, "logmtId");
                 Select(f, dr);
                 Assert.True((bool)Screens.Call(f, "DoDeleteEntry"));
                 Assert.Empty(DAL.FetchData<DAL.DBLogmTypeRow>("logmtId=" + id));
                 Assert.Empty(Table(f).Select("logmtId=" + id));
+                Assert.Single(DAL.FetchData<DAL.DBLogmTypeRow>("logmtId=" + keptId));
             }
         }
 
@@ -191,6 +207,7 @@ namespace ObriTix.Tests
                 int keptId = Convert.ToInt32(kept["kratpId"]), goneId = Convert.ToInt32(gone["kratpId"]);
                 Screens.Save(f);
 
+                Sort(f, "kratpId");
                 Select(f, gone);
                 Assert.True((bool)Screens.Call(f, "DoDeleteEntry"));
                 Screens.Save(f);
