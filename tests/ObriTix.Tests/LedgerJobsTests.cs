@@ -113,7 +113,7 @@ namespace ObriTix.Tests
 
                 Sort(f, "logpKodikos");
                 Select(f, leaf);
-                Assert.True((bool)Screens.Call(f, "DoDeleteEntry"));
+                Assert.Empty(Screens.Answering(DialogResult.OK, () => Assert.True((bool)Screens.Call(f, "DoDeleteEntry"))));
                 Assert.Equal(0, DAL.GetLogPlanIdByKodikos("70.00.00"));
                 Select(f, Table(f).Select("logpKodikos='70'")[0]);
                 List<string> shown = Screens.Answering(DialogResult.OK, () => Assert.False((bool)Screens.Call(f, "DoDeleteEntry")));
@@ -204,14 +204,18 @@ namespace ObriTix.Tests
                 object[] kae = { "kratpOmada", "ΤΕΑ", "kratpKaeEispId", 1, "kratpKaeApodId", 2, "kratpLogaKratId", 3, "kratpPososto", 3.0 };
                 DataRow kept = NewRow(f, kae.Concat(new object[] { "kratpPerigrafi", "ΤΕΑΔΥ" }).ToArray());
                 DataRow gone = NewRow(f, kae.Concat(new object[] { "kratpPerigrafi", "ΤΠΔΥ" }).ToArray());
-                int keptId = Convert.ToInt32(kept["kratpId"]), goneId = Convert.ToInt32(gone["kratpId"]);
+                DataRow keyed = NewRow(f, kae.Concat(new object[] { "kratpPerigrafi", "ΤΣΜΕΔΕ" }).ToArray());
+                int keptId = Convert.ToInt32(kept["kratpId"]), goneId = Convert.ToInt32(gone["kratpId"]), keyedId = Convert.ToInt32(keyed["kratpId"]);
                 Screens.Save(f);
 
                 Sort(f, "kratpId");
                 Select(f, gone);
                 Assert.True((bool)Screens.Call(f, "DoDeleteEntry"));
+                // as the grid's delete key deletes a line
+                Table(f).Select("kratpId=" + keyedId)[0].Delete();
                 Screens.Save(f);
                 Assert.Empty(DAL.FetchData<DAL.DBKratParmRow>("kratpId=" + goneId));
+                Assert.Empty(DAL.FetchData<DAL.DBKratParmRow>("kratpId=" + keyedId));
                 Assert.Equal("ΤΕΑΔΥ", DAL.FetchData<DAL.DBKratParmRow>("kratpId=" + keptId)[0].Perigrafi);
             }
         }
