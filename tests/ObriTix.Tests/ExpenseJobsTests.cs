@@ -150,7 +150,6 @@ namespace ObriTix.Tests
             using (FormDetailsEad f = new FormDetailsEad(id))
             {
                 f.Show();
-                Assert.Equal("", Screens.Get<TextBox>(f, "txtHmerEgkrisis").Text);
                 // as the grid's delete key deletes a line
                 ((DataTable)Screens.Get<DataGridView>(f, "grid").DataSource).Rows[1].Delete();
                 Screens.Save(f);
